@@ -64,7 +64,7 @@ internal sealed partial class WORDExporter : global::java.lang.Object
                                 titre.add(new global::com.lowagie.text.Phrase(this.maFiche_.getGenreUpperCase() + " ", fontGenre));
                                 // The species part is built by formaliserGrex rather than as plain
                                 // text, so it carries its own formatting.
-                                titre.add(this.formaliserGrex(this.maFiche_.getEspece()));
+                                titre.add(formaliserGrex(this.maFiche_.getEspece()));
                                 titre.add(new global::com.lowagie.text.Phrase(")", fontTitre));
                                 global::com.lowagie.text.Cell cell = new global::com.lowagie.text.Cell(new global::com.lowagie.text.Paragraph(titre));
                                 cell.setBorderWidth(0f);
@@ -158,7 +158,7 @@ internal sealed partial class WORDExporter : global::java.lang.Object
                 phrase2.add(new global::com.lowagie.text.Phrase("Quarantaine de la plante n:°" + this.maFiche_.getNumero() + "", fontTitre));
                 phrase2.add(new global::com.lowagie.text.Phrase(" (", fontTitre));
                 phrase2.add(new global::com.lowagie.text.Phrase(this.maFiche_.getGenreUpperCase() + " ", fontGenre));
-                phrase2.add(this.formaliserGrex(this.maFiche_.getEspece()));
+                phrase2.add(formaliserGrex(this.maFiche_.getEspece()));
                 phrase2.add(new global::com.lowagie.text.Phrase(")", fontTitre));
                 global::com.lowagie.text.Cell cell3 = new global::com.lowagie.text.Cell(new global::com.lowagie.text.Paragraph(phrase2));
                 cell3.setBorderWidth(0f);
@@ -235,7 +235,7 @@ internal sealed partial class WORDExporter : global::java.lang.Object
         {
             JDOMClient jDOMClient = new JDOMClient();
             Fiche[] listeOrchideesToWord = jDOMClient.getListeOrchideesToWord();
-            this.affichage(listeOrchideesToWord, d);
+            affichage(listeOrchideesToWord, d);
         }
         catch (Exception ex)
         {

@@ -1,5 +1,3 @@
-namespace Orchidees
-{
     using System;
     
     /// <summary>
@@ -422,4 +420,3 @@ namespace Orchidees
             }
         }
     }
-}

@@ -6,8 +6,6 @@ using java.io;
 using java.lang;
 using javax.swing;
 
-namespace Orchidees
-{
     /// <summary>
     /// Classe d'exportation de fiches au format .rtf, permettant l'ouverture et la lecture par Word.
     /// </summary>
@@ -275,4 +273,3 @@ namespace Orchidees
             }
         }
     }
-}

@@ -3,8 +3,6 @@ using com.lowagie.text;
 using com.lowagie.text.rtf;
 using com.lowagie.text.rtf.style;
 using javax.swing;
-namespace Orchidees
-{
 	internal sealed partial class WORDExporter : java.lang.Object
 	{
 		static WORDExporter()
@@ -29,6 +27,13 @@ namespace Orchidees
 			// Reads the font families installed on the machine once, when the class first loads.
 			FONTLIST = java.awt.GraphicsEnvironment.getLocalGraphicsEnvironment().getAvailableFontFamilyNames();
 			imageCourante_ = 0;
+		}
+
+		/// <summary>
+		/// Called before each construction: calling a static member runs the static constructor above first.
+		/// </summary>
+		internal static void c()
+		{
 		}
 		
 		private static void affichage4(Fiche[] d, string e)
@@ -365,4 +370,3 @@ namespace Orchidees
 			return WORDExporter.COULEURS[num];
 		}
 	}
-}

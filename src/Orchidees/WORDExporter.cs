@@ -1,7 +1,5 @@
 using System;
 
-namespace Orchidees
-{
 	internal sealed partial class WORDExporter : java.lang.Object
 	{
 		/// <summary>
@@ -381,4 +379,3 @@ namespace Orchidees
 			}
 		}
 	}
-}
