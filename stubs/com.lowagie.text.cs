@@ -141,3 +141,26 @@ namespace com.lowagie.text.rtf.style
         }
     }
 }
+
+namespace com.lowagie.text.html.simpleparser
+{
+    public class HTMLWorker
+    {
+        /// <summary>
+        /// The elements of the HTML body, in order, with their bold, italics and colours; the
+        /// reader is closed afterwards.
+        /// </summary>
+        public static java.util.ArrayList parseToList(System.IO.TextReader reader, iTextSharp.text.html.simpleparser.StyleSheet style)
+        {
+            java.util.ArrayList elements = new java.util.ArrayList();
+            using (reader)
+            {
+                foreach (iTextSharp.text.IElement element in iTextSharp.text.html.simpleparser.HtmlWorker.ParseToList(reader, style))
+                {
+                    elements.add(element);
+                }
+            }
+            return elements;
+        }
+    }
+}

@@ -136,8 +136,8 @@ using javax.swing;
 					if (!fiche.getMemoPlante().Equals(""))
 					{
 						setMemo(new java.lang.StringBuilder().append(fiche.getMemoPlante()).append("\n\n").toString());
-						// setMemo rebuilds memo_ as an empty Phrase on each call, so the memo text
-						// itself is not added here, only the phrase setMemo leaves in memo_.
+						// setMemo rebuilds memo_ on each call from this plant's memo, read back from
+						// its HTML file.
 						phrase.add(WORDExporter.memo_);
 					}
 					cell = new com.lowagie.text.Cell(phrase);
@@ -282,7 +282,8 @@ using javax.swing;
 		{
 			WORDExporter.memo_ = new Phrase("");
 			// The text is wrapped as HTML and written to tmp/memoTmpWord.html, overwriting the
-			// previous file. Any failure is ignored.
+			// previous file, then read back into memo_ so its bold, italics and colours carry
+			// over. Any failure is ignored.
 			string text = new java.lang.StringBuilder().append("<html><body>").append(d).append("</body></html>").toString();
 			try
 			{
@@ -294,6 +295,11 @@ using javax.swing;
 				java.io.FileWriter fileWriter = new java.io.FileWriter(new java.lang.StringBuilder().append(text2).append(java.io.File.separator).append("memoTmpWord.html").toString(), false);
 				fileWriter.write(text, 0, text.Length);
 				fileWriter.close();
+				java.util.ArrayList elements = com.lowagie.text.html.simpleparser.HTMLWorker.parseToList(new java.io.FileReader(new java.lang.StringBuilder().append(text2).append(java.io.File.separator).append("memoTmpWord.html").toString()), null);
+				for (int i = 0; i < elements.size(); i++)
+				{
+					WORDExporter.memo_.add(elements.get(i));
+				}
 			}
 			catch (System.Exception ex) when (ikvm.runtime.Util.mapException(ex) is java.lang.Exception)
 			{
