@@ -1,5 +1,6 @@
 using System;
 [assembly: System.Reflection.AssemblyVersionAttribute(@"0.0.0.0")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Orchidees.Tests")]
 /// <summary>
 /// Holds the application's data path in one static field shared by all code.
 /// </summary>
