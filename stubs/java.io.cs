@@ -26,13 +26,9 @@ namespace java.io
         {
             try
             {
-                if (IO.File.Exists(path))
-                {
-                    IO.File.Delete(path);
-                    return true;
-                }
-                IO.Directory.Delete(path);
-                return true;
+                bool existed = IO.File.Exists(path);
+                IO.File.Delete(path);
+                return existed;
             }
             catch (global::System.Exception)
             {

@@ -10,8 +10,6 @@ namespace java.util
 
         object get(int index);
 
-        int size();
-
         Iterator iterator();
     }
 

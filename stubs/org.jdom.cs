@@ -66,7 +66,7 @@ namespace org.jdom
 
         public Element setText(string text)
         {
-            node.Value = text ?? "";
+            node.Value = text;
             return this;
         }
 
