@@ -56,7 +56,8 @@ sealed class Fiche : java.lang.Object , java.lang.Comparable, global::System.ICo
 		// while it is parsed.
 		sxb.setFeature("http://xml.org/sax/features/external-general-entities", false);
 		sxb.setFeature("http://xml.org/sax/features/external-parameter-entities", false);
-		org.jdom.Document doc = new org.jdom.Document();
+		// An index that cannot be read stays this empty one, so no orchid matches.
+		org.jdom.Document doc = new org.jdom.Document(new org.jdom.Element("orchidees"));
 		try
 		{
 			doc = sxb.build(new global::java.io.File(ApplicationData.path_ + "data" + global::java.io.File.separator + "fiche" + global::java.io.File.separator + "index.xml"));
@@ -1223,8 +1224,8 @@ sealed class Fiche : java.lang.Object , java.lang.Comparable, global::System.ICo
 
 	/// <summary>
 	/// Formats a grex or species name for HTML-style display. A name whose first character is an
-	/// uppercase A to Z comes back unchanged. Otherwise the part before the first space and the
-	/// part after "var." are each wrapped in &lt;i&gt;. For example, "laelia var. alba" gives
+	/// uppercase A to Z comes back unchanged. Otherwise the part before " var." and the part
+	/// after "var." are each wrapped in &lt;i&gt;. For example, "laelia var. alba" gives
 	/// "&lt;i&gt;laelia&lt;/i&gt; var. &lt;i&gt;alba&lt;/i&gt;".
 	/// </summary>
 	public static string formaliserGrex(string gr)
@@ -1245,7 +1246,7 @@ sealed class Fiche : java.lang.Object , java.lang.Comparable, global::System.ICo
 		int indiceVar2 = gr.IndexOf(" var ", StringComparison.Ordinal);
 		if (indiceVar != -1)
 		{
-			tmp = gr.Substring(0, gr.IndexOf(" ", StringComparison.Ordinal));
+			tmp = gr.Substring(0, indiceVar);
 			tmp = "<i>" + tmp + "</i> var. ";
 			// The offset of 5 skips "var. ", leaving only the variety name. The search is for
 			// "var. " without the leading space, so it finds the first occurrence anywhere in the
@@ -1256,7 +1257,7 @@ sealed class Fiche : java.lang.Object , java.lang.Comparable, global::System.ICo
 
 		if (indiceVar2 != -1)
 		{
-			tmp = gr.Substring(0, gr.IndexOf(" ", StringComparison.Ordinal));
+			tmp = gr.Substring(0, indiceVar2);
 			// " var " without a dot is written out as "var." so both spellings display the same
 			// way.
 			tmp = "<i>" + tmp + "</i> var. ";

@@ -21,6 +21,7 @@ internal sealed class JDOMClient : java.lang.Object
 			}
 			catch (System.Exception)
 			{
+				throw;
 			}
 			racine = document.getRootElement();
 			// These elements have no fallback, unlike the mail and excel ones below. Only a file
@@ -115,6 +116,8 @@ internal sealed class JDOMClient : java.lang.Object
 			}
 			catch (System.Exception)
 			{
+				// A file that cannot be read gives no list, as a missing one does.
+				document = null;
 			}
 			if (document != null)
 			{
@@ -183,6 +186,8 @@ internal sealed class JDOMClient : java.lang.Object
 			}
 			catch (System.Exception)
 			{
+				// A file that cannot be read gives no list, as a missing one does.
+				document = null;
 			}
 			if (document != null)
 			{
@@ -238,6 +243,7 @@ internal sealed class JDOMClient : java.lang.Object
 			}
 			catch (System.Exception)
 			{
+				throw;
 			}
 			org.jdom.Element element = document.getRootElement();
 			java.util.List children = element.getChildren("plante");
@@ -353,6 +359,7 @@ internal sealed class JDOMClient : java.lang.Object
 			}
 			catch (System.Exception)
 			{
+				throw;
 			}
 			org.jdom.Element element = document.getRootElement();
 			java.util.List children = element.getChildren("semis");
@@ -461,6 +468,7 @@ internal sealed class JDOMClient : java.lang.Object
 		}
 		catch (System.Exception)
 		{
+			throw;
 		}
 		org.jdom.Element element = document.getRootElement();
 		// Each sheet must contain a photos element. The photo url values are returned in document

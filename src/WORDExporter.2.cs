@@ -14,12 +14,14 @@ internal sealed partial class WORDExporter : global::java.lang.Object
     {
         global::JDOMClient jDOMClient = new global::JDOMClient();
         global::Quarantaine[] listeQuarantaine = jDOMClient.getListeQuarantaine();
+        global::java.io.FileOutputStream fileOutputStream = null;
+        global::java.io.FileOutputStream fileOutputStream2 = null;
         // A null d selects the all-plants mode; any non-null d selects the single-plant mode.
         if (d == null)
         {
             try
             {
-                global::java.io.FileOutputStream fileOutputStream = new global::java.io.FileOutputStream(f);
+                fileOutputStream = new global::java.io.FileOutputStream(f);
                 global::com.lowagie.text.Document document = new global::com.lowagie.text.Document();
                 global::com.lowagie.text.rtf.RtfWriter2.getInstance(document, fileOutputStream);
                 document.open();
@@ -85,12 +87,11 @@ internal sealed partial class WORDExporter : global::java.lang.Object
                                 var imageIcon = new global::javax.swing.ImageIcon(global::java.awt.Toolkit.getDefaultToolkit().getImage(path));
                                 int num2 = imageIcon.getIconWidth();
                                 int num3 = imageIcon.getIconHeight();
-                                // Caps the longer side at 400 while keeping the aspect ratio, and
-                                // only when the width exceeds 400. For example, 800x600 becomes
-                                // 400x300 and 600x1200 becomes 400x200 after truncation to an int.
-                                // A 500x500 image becomes 400x400. An image 300 wide keeps its
-                                // size whatever its height.
-                                if (num2 > 400)
+                                // Caps the longer side at 400 while keeping the aspect ratio, when
+                                // either side exceeds 400. For example, 800x600 becomes 400x300
+                                // and 600x1200 becomes 200x400 after truncation to an int. A
+                                // 500x500 image becomes 400x400.
+                                if (num2 > 400 || num3 > 400)
                                 {
                                     if (num2 > num3)
                                     {
@@ -134,6 +135,12 @@ internal sealed partial class WORDExporter : global::java.lang.Object
             }
             catch (global::System.Exception ex)
             {
+                // The file is released and the error passed on, so the caller learns the export failed.
+                if (fileOutputStream != null)
+                {
+                    fileOutputStream.close();
+                }
+                throw;
             }
         }
         else
@@ -144,7 +151,7 @@ internal sealed partial class WORDExporter : global::java.lang.Object
                 global::EvenementQuarantaine[] evenements2 = listeQuarantaine[d[0]].getEvenements();
                 this.maFiche_ = new Fiche(Int32.Parse(listeQuarantaine[d[0]].getNumeroPlante()));
                 global::com.lowagie.text.Document document2 = new global::com.lowagie.text.Document();
-                global::java.io.FileOutputStream fileOutputStream2 = new global::java.io.FileOutputStream(f);
+                fileOutputStream2 = new global::java.io.FileOutputStream(f);
                 global::com.lowagie.text.rtf.RtfWriter2.getInstance(document2, fileOutputStream2);
                 document2.open();
                 global::com.lowagie.text.Table table2 = new global::com.lowagie.text.Table(1);
@@ -184,8 +191,8 @@ internal sealed partial class WORDExporter : global::java.lang.Object
                             int num5 = imageIcon2.getIconWidth();
                             int num6 = imageIcon2.getIconHeight();
                             // Same size rule as the all-plants mode: the longer side is capped at
-                            // 400, but only when the width exceeds 400.
-                            if (num5 > 400)
+                            // 400.
+                            if (num5 > 400 || num6 > 400)
                             {
                                 if (num5 > num6)
                                 {
@@ -221,6 +228,12 @@ internal sealed partial class WORDExporter : global::java.lang.Object
             }
             catch (global::System.Exception ex2)
             {
+                // The file is released and the error passed on, so the caller learns the export failed.
+                if (fileOutputStream2 != null)
+                {
+                    fileOutputStream2.close();
+                }
+                throw;
             }
         }
     }
@@ -239,6 +252,7 @@ internal sealed partial class WORDExporter : global::java.lang.Object
         }
         catch (Exception ex)
         {
+            throw;
         }
     }
 }

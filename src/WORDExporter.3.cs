@@ -10,14 +10,15 @@ internal sealed partial class WORDExporter : java.lang.Object
 {
 	/// <summary>
 	/// Writes one record d as an RTF file at path e: a three-column header table, then an optional
-	/// two-column table of dated events. Any exception is swallowed, so a failure can leave a
-	/// partial or empty file with no signal to the caller.
+	/// two-column table of dated events. Any exception closes the file and is passed on to the
+	/// caller.
 	/// </summary>
 	private static void affichage1(Fiche d, string e)
 	{
+		FileOutputStream fileOutputStream = null;
 		try
 		{
-			FileOutputStream fileOutputStream = new FileOutputStream(e);
+			fileOutputStream = new FileOutputStream(e);
 			Document document = new Document();
 			RtfWriter2.getInstance(document, fileOutputStream);
 			document.open();
@@ -74,8 +75,8 @@ internal sealed partial class WORDExporter : java.lang.Object
 				int height = imageIcon.getIconHeight();
 				// Caps the longer side at 320 and keeps the aspect ratio with integer division,
 				// e.g. 800x600 becomes 320x240 and 600x800 becomes 240x320. Images already 320
-				// wide or less keep their size.
-				if (width > 320)
+				// or less on both sides keep their size.
+				if (width > 320 || height > 320)
 				{
 					if (width > height)
 					{
@@ -236,6 +237,11 @@ internal sealed partial class WORDExporter : java.lang.Object
 		}
 		catch (global::System.Exception)
 		{
+			if (fileOutputStream != null)
+			{
+				fileOutputStream.close();
+			}
+			throw;
 		}
 	}
 }

@@ -2,9 +2,10 @@ internal sealed partial class WORDExporter : java.lang.Object
 {
 	private static void affichage2(Fiche fiche, string cheminFichier)
 	{
+		java.io.FileOutputStream fileOutputStream = null;
 		try
 		{
-			java.io.FileOutputStream fileOutputStream = new java.io.FileOutputStream(cheminFichier);
+			fileOutputStream = new java.io.FileOutputStream(cheminFichier);
 			com.lowagie.text.Document document = new com.lowagie.text.Document();
 			// The RTF writer has to be bound to the document before open(), so that everything
 			// added afterwards goes into the file stream.
@@ -45,10 +46,10 @@ internal sealed partial class WORDExporter : java.lang.Object
 				javax.swing.ImageIcon imageIcon = new javax.swing.ImageIcon(java.awt.Toolkit.getDefaultToolkit().getImage(path));
 				int width = imageIcon.getIconWidth();
 				int height = imageIcon.getIconHeight();
-				// Only the width triggers the cap. Once it is over 320, the longer side becomes
-				// 320 and the other keeps the ratio with integer division. For example, 640x480
-				// gives 320x240 and 400x800 gives 160x320.
-				if (width > 320)
+				// Once either side is over 320, the longer side becomes 320 and the other keeps
+				// the ratio with integer division. For example, 640x480 gives 320x240 and 400x800
+				// gives 160x320.
+				if (width > 320 || height > 320)
 				{
 					if (width > height)
 					{
@@ -208,14 +209,15 @@ internal sealed partial class WORDExporter : java.lang.Object
 			fileOutputStream.flush();
 			fileOutputStream.close();
 		}
-		catch (System.Exception ex)
+		catch (System.Exception)
 		{
-			// Only exceptions that IKVM maps to java.lang.Exception are swallowed, so a failed
-			// Java I/O or iText call ends the export silently. Any other exception is rethrown.
-			if (!(ikvm.runtime.Util.mapException(ex) is java.lang.Exception))
+			// The file is released and every exception passed on, so a failed Java I/O or iText
+			// call reaches the caller.
+			if (fileOutputStream != null)
 			{
-				throw;
+				fileOutputStream.close();
 			}
+			throw;
 		}
 	}
 }

@@ -3,8 +3,9 @@ using System;
 internal sealed partial class WORDExporter : java.lang.Object {
 private static void affichage3(Fiche fiche, string chemin)
 {
+    java.io.FileOutputStream flux = null;
     try {
-        java.io.FileOutputStream flux = new java.io.FileOutputStream(chemin);
+        flux = new java.io.FileOutputStream(chemin);
         com.lowagie.text.Document doc = new com.lowagie.text.Document();
         com.lowagie.text.rtf.RtfWriter2.getInstance(doc, flux);
         doc.open();
@@ -38,7 +39,7 @@ private static void affichage3(Fiche fiche, string chemin)
             javax.swing.ImageIcon monImageIcon = new javax.swing.ImageIcon(java.awt.Toolkit.getDefaultToolkit().getImage(url));
             int width = monImageIcon.getIconWidth();
             int height = monImageIcon.getIconHeight();
-            if (width > 320)
+            if (width > 320 || height > 320)
             {
                 if (width > height)
                 {
@@ -192,6 +193,10 @@ private static void affichage3(Fiche fiche, string chemin)
     } catch (java.lang.Error) {
         throw;
     } catch (Exception) {
+        if (flux != null) {
+            flux.close();
+        }
+        throw;
     }
 }
 }

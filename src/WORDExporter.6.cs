@@ -10,10 +10,11 @@ internal sealed partial class WORDExporter
     private static void affichage4(Fiche fiche, System.String chemin)
     {
 
+        java.io.FileOutputStream outStream = null;
         try
         {
 
-            java.io.FileOutputStream outStream = new java.io.FileOutputStream(chemin);
+            outStream = new java.io.FileOutputStream(chemin);
 
             com.lowagie.text.Document document = new com.lowagie.text.Document();
             // The RTF writer must be attached before open() so that everything added to the
@@ -115,11 +116,10 @@ internal sealed partial class WORDExporter
                 System.Int32 height = imageIcon.getIconHeight();
 
 
-                // Only images wider than 320 are reduced, and their longer side becomes 320. For
-                // 640x480 the height becomes 480*320/640 = 240. For 400x800 the width becomes
-                // 400*320/800 = 160 and the height 320. An image 320 wide or narrower keeps its
-                // size whatever its height.
-                if (width > 320)
+                // Only images wider or taller than 320 are reduced, and their longer side becomes
+                // 320. For 640x480 the height becomes 480*320/640 = 240. For 400x800 the width
+                // becomes 400*320/800 = 160 and the height 320.
+                if (width > 320 || height > 320)
                 {
 
                     if (width > height)
@@ -404,6 +404,11 @@ internal sealed partial class WORDExporter
         }
         catch (System.Exception)
         {
+            if (outStream != null)
+            {
+                outStream.close();
+            }
+            throw;
         }
     }
 }

@@ -4,8 +4,8 @@ internal sealed partial class WORDExporter : global::java.lang.Object
 {
 	/// <summary>
 	/// Writes one page per record in d to the RTF file at path e; each page holds a 3-column fiche
-	/// table and, when settings ask for it, an events table. Java exceptions are swallowed, so a
-	/// failed export can leave a partial or empty file without telling the caller.
+	/// table and, when settings ask for it, an events table. Any exception closes the file and is
+	/// passed on to the caller.
 	/// </summary>
 	private static void affichage1(global::Fiche[] d, string e)
 	{
@@ -22,9 +22,10 @@ internal sealed partial class WORDExporter : global::java.lang.Object
 		global::Settings settings;
 		global::EvenementsFiche[] aevenementsfiche;
 		int k;
+		global::java.io.FileOutputStream fileoutputstream = null;
 		try
 		{
-			global::java.io.FileOutputStream fileoutputstream = new global::java.io.FileOutputStream(e);
+			fileoutputstream = new global::java.io.FileOutputStream(e);
 			global::com.lowagie.text.Document document = new global::com.lowagie.text.Document();
 			global::com.lowagie.text.rtf.RtfWriter2.getInstance(document, fileoutputstream);
 			document.open();
@@ -78,18 +79,18 @@ internal sealed partial class WORDExporter : global::java.lang.Object
 				table.addCell(cell);
 				phrase = new global::com.lowagie.text.Phrase("");
 				photos = fiche.getPhotos();
-				if (photos != null)
+				if (photos != null && global::WORDExporter.imageCourante_ < photos.Length)
 				{
-					// Only the photo at imageCourante_ is shown; that index must be within the
-					// bounds of this fiche's photo array or the export stops.
+					// Only the photo at imageCourante_ is shown; a fiche with fewer photos is shown
+					// without one.
 					text = global::ApplicationData.path_ + "data" + global::java.io.File.separator + "galerie" + global::java.io.File.separator + photos[global::WORDExporter.imageCourante_].getUrl();
 					imageicon = new global::javax.swing.ImageIcon(global::java.awt.Toolkit.getDefaultToolkit().getImage(text));
 					width = imageicon.getIconWidth();
 					height = imageicon.getIconHeight();
-					// Only images wider than 320 are shrunk, keeping the aspect ratio on the
-					// longer side; for example 640x480 becomes 320x240 and 400x800 becomes
-					// 200x400. A tall image narrower than 320 keeps its full height.
-					if (width > 320)
+					// Only images wider or taller than 320 are shrunk, keeping the aspect ratio on
+					// the longer side; for example 640x480 becomes 320x240 and 400x800 becomes
+					// 160x320.
+					if (width > 320 || height > 320)
 					{
 						if (width > height)
 						{
@@ -239,12 +240,13 @@ internal sealed partial class WORDExporter : global::java.lang.Object
 			fileoutputstream.flush();
 			fileoutputstream.close();
 		}
-		catch (global::System.Exception exception)
+		catch (global::System.Exception)
 		{
-			// Only non-Java exceptions are rethrown; anything IKVM maps to java.lang.Exception
-			// ends the export silently, before the document and stream are closed.
-			if (!(global::ikvm.runtime.Util.mapException(exception) is global::java.lang.Exception))
-				throw;
+			// The file is released and every exception passed on, so a failed export reaches the
+			// caller.
+			if (fileoutputstream != null)
+				fileoutputstream.close();
+			throw;
 		}
 	}
 }

@@ -1,14 +1,15 @@
 internal sealed partial class WORDExporter : java.lang.Object
 {
 	/// <summary>
-	/// Writes one RTF page per record, in array order. Any Java exception stops the export silently
-	/// and leaves the output file as far as it got; only non-Java exceptions propagate.
+	/// Writes one RTF page per record, in array order. Any exception stops the export, closes the
+	/// output file as far as it got and is passed on to the caller.
 	/// </summary>
 	private static void affichage2(Fiche[] fiches, string cheminFichier)
 	{
+		java.io.FileOutputStream sortie = null;
 		try
 		{
-			java.io.FileOutputStream sortie = new java.io.FileOutputStream(cheminFichier);
+			sortie = new java.io.FileOutputStream(cheminFichier);
 			com.lowagie.text.Document document = new com.lowagie.text.Document();
 			com.lowagie.text.rtf.RtfWriter2.getInstance(document, (java.io.OutputStream) sortie);
 			document.open();
@@ -39,17 +40,16 @@ internal sealed partial class WORDExporter : java.lang.Object
 				com.lowagie.text.rtf.style.RtfFont policeNormale = new com.lowagie.text.rtf.style.RtfFont("Times New Roman", (float) 11.0, 0, java.awt.Color.black);
 				phrase = new com.lowagie.text.Phrase("");
 				Photos[] photos = fiche.getPhotos();
-				if (photos != null)
+				if (photos != null && WORDExporter.imageCourante_ < photos.Length)
 				{
-					// Only the photo at the shared index imageCourante_ is exported, and a
-					// non-null but empty array would fail here.
+					// Only the photo at the shared index imageCourante_ is exported; a record with
+					// fewer photos gets none.
 					string cheminImage = ApplicationData.path_ + "data" + java.io.File.separator + "galerie" + java.io.File.separator + photos[WORDExporter.imageCourante_].getUrl();
 					javax.swing.ImageIcon icone = new javax.swing.ImageIcon(java.awt.Toolkit.getDefaultToolkit().getImage(cheminImage));
 					int largeur = icone.getIconWidth();
 					int hauteur = icone.getIconHeight();
-					// Only images wider than 320 are shrunk; a narrow but very tall image keeps
-					// its full height.
-					if (largeur > 320)
+					// Only images wider or taller than 320 are shrunk.
+					if (largeur > 320 || hauteur > 320)
 					{
 						if (largeur > hauteur)
 						{
@@ -224,12 +224,13 @@ internal sealed partial class WORDExporter : java.lang.Object
 			((java.io.OutputStream) sortie).flush();
 			sortie.close();
 		}
-		catch (System.Exception ex)
+		catch (System.Exception)
 		{
-			if (!(ikvm.runtime.Util.mapException(ex) is java.lang.Exception))
+			if (sortie != null)
 			{
-				throw;
+				sortie.close();
 			}
+			throw;
 		}
 	}
 }

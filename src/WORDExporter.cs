@@ -37,10 +37,11 @@ internal sealed partial class WORDExporter : java.lang.Object
     {
         string chemin = new java.lang.StringBuilder().append(ApplicationData.path_).append("data").append(java.io.File.separator).append("fiche").append(java.io.File.separator).append(nomFiche).toString();
         maFiche_ = new Fiche(chemin);
+        java.io.FileOutputStream sortie = null;
         try
         {
             com.lowagie.text.Document document = new com.lowagie.text.Document();
-            java.io.FileOutputStream sortie = new java.io.FileOutputStream(cheminDocument);
+            sortie = new java.io.FileOutputStream(cheminDocument);
             com.lowagie.text.rtf.RtfWriter2.getInstance(document, sortie);
             document.open();
             com.lowagie.text.Table table = new com.lowagie.text.Table(1);
@@ -66,7 +67,7 @@ internal sealed partial class WORDExporter : java.lang.Object
             {
                 // Each entry of numerosEvenement indexes the plant's event array directly, in the
                 // given order, so duplicates export the same event twice and an index out of range
-                // raises an exception that the empty catch swallows, leaving a partial file.
+                // raises an exception that the catch passes on to the caller.
                 for (int index = 0; index < numerosEvenement.Length; index++)
                 {
                     EvenementsFiche evenement = evenements[numerosEvenement[index]];
@@ -83,11 +84,10 @@ internal sealed partial class WORDExporter : java.lang.Object
                         javax.swing.ImageIcon icone = new javax.swing.ImageIcon(java.awt.Toolkit.getDefaultToolkit().getImage(chemin));
                         int largeur = icone.getIconWidth();
                         int hauteur = icone.getIconHeight();
-                        // Only images wider than 400 are shrunk, to fit a 400 box with the aspect
-                        // ratio kept; a portrait image at most 400 wide passes unchanged even if
-                        // taller. Example: 1200x800 becomes 400x266, since integer division
-                        // truncates 320000/1200.
-                        if (largeur > 400)
+                        // Images wider or taller than 400 are shrunk to fit a 400 box with the
+                        // aspect ratio kept. Example: 1200x800 becomes 400x266, since integer
+                        // division truncates 320000/1200.
+                        if (largeur > 400 || hauteur > 400)
                         {
                             if (largeur > hauteur)
                             {
@@ -99,8 +99,8 @@ internal sealed partial class WORDExporter : java.lang.Object
                             }
                             else if (largeur < hauteur)
                             {
-                                // Reached only when the height exceeds a width already above 400.
-                                // Example: 600x900 becomes 266x400.
+                                // Reached when the height exceeds the width. Example: 600x900
+                                // becomes 266x400.
                                 largeur = largeur * 400 / hauteur;
                                 hauteur = 400;
                             }
@@ -125,7 +125,7 @@ internal sealed partial class WORDExporter : java.lang.Object
                 }
             }
             // The whole table is added at once after every row is built; any failure before this
-            // leaves an empty or truncated file because the catch discards the error.
+            // leaves an empty or truncated file, and the catch passes the error on.
             document.add(table);
             document.close();
             // Closing the document should also flush the writer; the explicit flush and close
@@ -135,6 +135,12 @@ internal sealed partial class WORDExporter : java.lang.Object
         }
         catch (System.Exception exception) when (ikvm.runtime.Util.mapException(exception) is java.lang.Exception)
         {
+            // The file is released and the error passed on, so the caller learns the export failed.
+            if (sortie != null)
+            {
+                sortie.close();
+            }
+            throw;
         }
     }
 
@@ -148,13 +154,14 @@ internal sealed partial class WORDExporter : java.lang.Object
         Quarantaine[] quarantaines = maFiche_.getQuarantaine();
         // A null quarantine selection means events are chosen across every quarantine of the
         // plant; otherwise only the first listed quarantine is exported.
+        java.io.FileOutputStream sortie = null;
         if (numerosQuarantaine == null)
         {
             try
             {
                 // Here the output file is opened before the document is built, unlike the other
                 // exports; the order does not change the result.
-                java.io.FileOutputStream sortie = new java.io.FileOutputStream(cheminDocument);
+                sortie = new java.io.FileOutputStream(cheminDocument);
                 com.lowagie.text.Document document = new com.lowagie.text.Document();
                 com.lowagie.text.rtf.RtfWriter2.getInstance(document, sortie);
                 document.open();
@@ -176,8 +183,7 @@ internal sealed partial class WORDExporter : java.lang.Object
                 table.addCell(cellule);
                 int rang = 0;
                 int selection = 0;
-                // Assumes the plant has quarantines; a null array throws and the empty catch hides
-                // it.
+                // Assumes the plant has quarantines; a null array throws and the catch passes it on.
                 for (int numero = 0; numero < quarantaines.Length; numero++)
                 {
                     EvenementQuarantaine[] evenements = quarantaines[numero].getEvenements();
@@ -218,7 +224,7 @@ internal sealed partial class WORDExporter : java.lang.Object
                                 javax.swing.ImageIcon icone = new javax.swing.ImageIcon(java.awt.Toolkit.getDefaultToolkit().getImage(chemin));
                                 int largeur = icone.getIconWidth();
                                 int hauteur = icone.getIconHeight();
-                                if (largeur > 400)
+                                if (largeur > 400 || hauteur > 400)
                                 {
                                     if (largeur > hauteur)
                                     {
@@ -257,6 +263,12 @@ internal sealed partial class WORDExporter : java.lang.Object
             }
             catch (System.Exception exception) when (ikvm.runtime.Util.mapException(exception) is java.lang.Exception)
             {
+                // The file is released and the error passed on, so the caller learns the export failed.
+                if (sortie != null)
+                {
+                    sortie.close();
+                }
+                throw;
             }
         }
         else
@@ -266,7 +278,7 @@ internal sealed partial class WORDExporter : java.lang.Object
                 // Only numerosQuarantaine[0] is used; any further entries are ignored.
                 EvenementQuarantaine[] evenements = quarantaines[numerosQuarantaine[0]].getEvenements();
                 com.lowagie.text.Document document = new com.lowagie.text.Document();
-                java.io.FileOutputStream sortie = new java.io.FileOutputStream(cheminDocument);
+                sortie = new java.io.FileOutputStream(cheminDocument);
                 com.lowagie.text.rtf.RtfWriter2.getInstance(document, sortie);
                 document.open();
                 com.lowagie.text.Table table = new com.lowagie.text.Table(1);
@@ -309,7 +321,7 @@ internal sealed partial class WORDExporter : java.lang.Object
                             javax.swing.ImageIcon icone = new javax.swing.ImageIcon(java.awt.Toolkit.getDefaultToolkit().getImage(chemin));
                             int largeur = icone.getIconWidth();
                             int hauteur = icone.getIconHeight();
-                            if (largeur > 400)
+                            if (largeur > 400 || hauteur > 400)
                             {
                                 if (largeur > hauteur)
                                 {
@@ -344,6 +356,12 @@ internal sealed partial class WORDExporter : java.lang.Object
             }
             catch (System.Exception exception) when (ikvm.runtime.Util.mapException(exception) is java.lang.Exception)
             {
+                // The file is released and the error passed on, so the caller learns the export failed.
+                if (sortie != null)
+                {
+                    sortie.close();
+                }
+                throw;
             }
         }
     }

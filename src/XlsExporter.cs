@@ -30,7 +30,7 @@ internal sealed class XlsExporter : Object
 
     public void creer()
     {
-        jxl.write.WritableWorkbook workbook;
+        jxl.write.WritableWorkbook workbook = null;
         jxl.write.WritableSheet sheet;
         JDOMClient jDOMClient;
         Settings settings;
@@ -189,7 +189,7 @@ internal sealed class XlsExporter : Object
             j = 1;
             while (j < nbOptions + 1)
             {
-                sheet.addCell(new jxl.write.Label(3 + j, this.mesFiches_.Length + 1, ""));
+                sheet.addCell(new jxl.write.Label(3 + j, this.mesFiches_.Length + 3, ""));
                 j++;
             }
             // The "total" label sits one column left of the price column, so the sum lines up
@@ -218,12 +218,17 @@ internal sealed class XlsExporter : Object
                 sheet.addCell(new jxl.write.Label(5 + nbOptions, this.mesFiches_.Length + 3, new java.lang.StringBuilder().append("").append(this.prixTotal_).append(settings.getMonnaie()).toString()));
             }
             // The file is only written once close runs; any exception before that leaves no
-            // finished workbook and is swallowed with no report.
+            // finished workbook and is passed on to the caller.
             workbook.write();
             workbook.close();
         }
         catch (Exception)
         {
+            if (workbook != null)
+            {
+                workbook.close();
+            }
+            throw;
         }
     }
 
@@ -279,7 +284,7 @@ internal sealed class XlsExporter : Object
         for (int i = 0; i < this.mesFiches_.Length; i++)
         {
             // A number that is not a plain integer makes parseInt throw, which ends the whole
-            // export through the catch in creer.
+            // export before the workbook is made.
             array[i] = java.lang.Integer.parseInt(this.mesFiches_[i].getNumero());
             this.prixTotal_ += this.formaterPrix(this.mesFiches_[i].getPrix());
         }

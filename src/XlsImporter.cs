@@ -30,7 +30,7 @@ internal sealed class XlsImporter : Object
         String pathName;
         java.io.File file;
         org.jdom.output.XMLOutputter xMLOutputter;
-        java.io.FileOutputStream fileOutputStream;
+        java.io.FileOutputStream fileOutputStream = null;
         try
         {
             workbook = jxl.Workbook.getWorkbook(new java.io.File(this.source_));
@@ -52,6 +52,7 @@ internal sealed class XlsImporter : Object
                 }
                 element.addContent(element2);
             }
+            workbook.close();
             pathName = new java.lang.StringBuilder().append(ApplicationData.path_).append("excel.xml").toString();
             file = new java.io.File(pathName);
             // An earlier excel.xml is deleted before writing, so each import fully replaces it.
@@ -67,9 +68,14 @@ internal sealed class XlsImporter : Object
         }
         catch (Exception e)
         {
-            // Any failure, such as a missing or unreadable file, is only printed; no XML is
-            // written and the caller gets no error.
+            // Any failure, such as a missing or unreadable file, is printed, the output file
+            // released and the error passed on to the caller.
             java.lang.System.@out.println(e);
+            if (fileOutputStream != null)
+            {
+                fileOutputStream.close();
+            }
+            throw;
         }
     }
 }

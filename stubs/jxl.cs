@@ -25,6 +25,8 @@ namespace jxl
         }
 
         public Sheet getSheet(int index) => new Sheet(book.GetSheetAt(index));
+
+        public void close() => book.Close();
     }
 
     public class Sheet

@@ -13,9 +13,10 @@ using javax.swing;
     {
         private static void affichage3(Fiche[] d, string e)
         {
+            FileOutputStream fileOutputStream = null;
             try
             {
-                FileOutputStream fileOutputStream = new FileOutputStream(e);
+                fileOutputStream = new FileOutputStream(e);
                 Document document = new Document();
                 com.lowagie.text.rtf.RtfWriter2.getInstance(document, (OutputStream) fileOutputStream);
                 document.open();
@@ -53,18 +54,17 @@ using javax.swing;
                     RtfFont rtfFont2 = new RtfFont("Times New Roman", 11F, 0, Color.black);
                     phrase = new Phrase("");
                     Photos[] photos = f.getPhotos();
-                    if (photos != null)
+                    if (photos != null && WORDExporter.imageCourante_ < photos.Length)
                     {
-                        // Only the photo at imageCourante_ is exported, so that index must lie
-                        // inside the photos array. Otherwise the exception lands in the catch
-                        // below and ends the whole export.
+                        // Only the photo at imageCourante_ is exported; a record with fewer photos
+                        // gets none.
                         string text = ApplicationData.path_ + "data" + File.separator + "galerie" + File.separator + photos[WORDExporter.imageCourante_].getUrl();
                         ImageIcon imageIcon = new ImageIcon(Toolkit.getDefaultToolkit().getImage(text));
                         int num = imageIcon.getIconWidth();
                         int num2 = imageIcon.getIconHeight();
-                        // Scaling only happens when the width exceeds 320. A narrow image such as
-                        // 300x900 keeps its full height.
-                        if (num > 320)
+                        // Scaling only happens when the width or the height exceeds 320. A narrow
+                        // image such as 300x900 becomes 106x320.
+                        if (num > 320 || num2 > 320)
                         {
                             if (num > num2)
                             {
@@ -270,6 +270,12 @@ using javax.swing;
             }
             catch (System.Exception)
             {
+                // The file is released and the error passed on, so the caller learns the export failed.
+                if (fileOutputStream != null)
+                {
+                    fileOutputStream.close();
+                }
+                throw;
             }
         }
     }

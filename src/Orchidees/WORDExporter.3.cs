@@ -38,11 +38,12 @@ using javax.swing;
 		
 		private static void affichage4(Fiche[] d, string e)
 		{
-			// Any Java exception, such as an unwritable path or an unreadable image, is swallowed
-			// here. The file may be left partly written and the stream unclosed.
+			// Any Java exception, such as an unwritable path or an unreadable image, closes the
+			// file, partly written, and is passed on to the caller.
+			java.io.FileOutputStream fileOutputStream = null;
 			try
 			{
-				java.io.FileOutputStream fileOutputStream = new java.io.FileOutputStream(e);
+				fileOutputStream = new java.io.FileOutputStream(e);
 				Document document = new Document();
 				RtfWriter2.getInstance(document, fileOutputStream);
 				document.open();
@@ -92,19 +93,18 @@ using javax.swing;
 					table.addCell(cell);
 					phrase = new Phrase("");
 					Photos[] array = fiche.getPhotos();
-					if (array != null)
+					if (array != null && imageCourante_ < array.Length)
 					{
 						// Only the photo at imageCourante_ is used, and the same index applies to
-						// every record in the loop. A record with fewer photos throws, and the
-						// catch below then drops the whole export silently.
+						// every record in the loop. A record with fewer photos is shown without one.
 						string text = new java.lang.StringBuilder().append(ApplicationData.path_).append("data").append(java.io.File.separator).append("galerie").append(java.io.File.separator).append(array[imageCourante_].getUrl()).toString();
 						ImageIcon imageIcon = new ImageIcon(java.awt.Toolkit.getDefaultToolkit().getImage(text));
 						int num2 = imageIcon.getIconWidth();
 						int num3 = imageIcon.getIconHeight();
-						// Only images wider than 320 are shrunk, keeping the aspect ratio with
-						// integer division. For example 640x480 becomes 320x240 and 400x800
-						// becomes 160x320. An image 200 wide and 900 tall stays unscaled.
-						if (num2 > 320)
+						// Only images wider or taller than 320 are shrunk, keeping the aspect ratio
+						// with integer division. For example 640x480 becomes 320x240 and 400x800
+						// becomes 160x320.
+						if (num2 > 320 || num3 > 320)
 						{
 							if (num2 > num3)
 							{
@@ -275,6 +275,11 @@ using javax.swing;
 			}
 			catch (System.Exception ex) when (ikvm.runtime.Util.mapException(ex) is java.lang.Exception)
 			{
+				if (fileOutputStream != null)
+				{
+					fileOutputStream.close();
+				}
+				throw;
 			}
 		}
 		

@@ -12,12 +12,13 @@ using System;
 			Semis[] listeSemis = client.getListeSemis();
 			// This blue is used for every title font in the export.
 			java.awt.Color bleu = new java.awt.Color(0x31, 0x62, 0xA6);
+			java.io.FileOutputStream sortie = null;
 
 			if (semisChoisis == null)
 			{
 				try
 				{
-					java.io.FileOutputStream sortie = new java.io.FileOutputStream(fichier);
+					sortie = new java.io.FileOutputStream(fichier);
 					com.lowagie.text.Document document = new com.lowagie.text.Document();
 					com.lowagie.text.rtf.RtfWriter2.getInstance(document, sortie);
 					document.open();
@@ -75,12 +76,12 @@ using System;
 									javax.swing.ImageIcon icone = new javax.swing.ImageIcon(java.awt.Toolkit.getDefaultToolkit().getImage(chemin));
 									int largeur = icone.getIconWidth();
 									int hauteur = icone.getIconHeight();
-									// Images are shrunk only when wider than 400, so the longer
-									// side becomes 400 and the aspect ratio is kept. For example,
-									// 800x600 becomes 400x300 and 500x1000 becomes 200x400.
-									// Integer division truncates, so 1000x333 gives a height of
-									// 133. A tall image narrower than 400 keeps its size.
-									if (largeur > 400)
+									// Images are shrunk only when wider or taller than 400, so the
+									// longer side becomes 400 and the aspect ratio is kept. For
+									// example, 800x600 becomes 400x300 and 500x1000 becomes
+									// 200x400. Integer division truncates, so 1000x333 gives a
+									// height of 133.
+									if (largeur > 400 || hauteur > 400)
 									{
 										if (largeur > hauteur)
 										{
@@ -127,6 +128,13 @@ using System;
 				}
 				catch (Exception)
 				{
+					// The file is released and the error passed on, so the caller learns the
+					// export failed.
+					if (sortie != null)
+					{
+						sortie.close();
+					}
+					throw;
 				}
 			}
 			else
@@ -138,7 +146,7 @@ using System;
 					Semis semis = listeSemis[semisChoisis[0]];
 					EvenementSemis[] evenements = semis.getEvenements();
 					com.lowagie.text.Document document = new com.lowagie.text.Document();
-					java.io.FileOutputStream sortie = new java.io.FileOutputStream(fichier);
+					sortie = new java.io.FileOutputStream(fichier);
 					com.lowagie.text.rtf.RtfWriter2.getInstance(document, sortie);
 					document.open();
 
@@ -184,7 +192,7 @@ using System;
 								javax.swing.ImageIcon icone = new javax.swing.ImageIcon(java.awt.Toolkit.getDefaultToolkit().getImage(chemin));
 								int largeur = icone.getIconWidth();
 								int hauteur = icone.getIconHeight();
-								if (largeur > 400)
+								if (largeur > 400 || hauteur > 400)
 								{
 									if (largeur > hauteur)
 									{
@@ -223,13 +231,19 @@ using System;
 				}
 				catch (Exception)
 				{
+					// The file is released and the error passed on, so the caller learns the
+					// export failed.
+					if (sortie != null)
+					{
+						sortie.close();
+					}
+					throw;
 				}
 			}
 		}
 
 		/// <summary>
-		/// Any exception thrown while writing the sheet is swallowed, so the caller gets no sign of
-		/// failure.
+		/// Any exception thrown while writing the sheet is passed on to the caller.
 		/// </summary>
 		private void setDocument(string fichier)
 		{
@@ -239,14 +253,15 @@ using System;
 			}
 			catch (Exception)
 			{
+				throw;
 			}
 		}
 
 		/// <summary>
 		/// Builds a grex title in 18pt blue. Italic markup from Fiche.formaliserGrex selects bold
-		/// italic over plain bold, and a "var. " splits the name into three parts. For example,
-		/// "Cattleya var. alba" gives "Cattleya" in bold italic, " var. " in bold and "alba" in
-		/// bold italic.
+		/// italic over plain bold, and a " var. " splits the name into three parts. For example,
+		/// "laelia var. alba" gives "laelia" in bold italic, " var. " in bold and "alba" in bold
+		/// italic.
 		/// </summary>
 		private static com.lowagie.text.Phrase formaliserGrex(string grex)
 		{
@@ -261,8 +276,8 @@ using System;
 				grex = grex.Replace("</i>", "");
 				if (grex.IndexOf("var. ", StringComparison.Ordinal) != -1)
 				{
-					// Only the text before the first space is kept as the first part.
-					string partie = grex.Substring(0, grex.IndexOf(" ", StringComparison.Ordinal));
+					// The whole text before " var. " is kept as the first part.
+					string partie = grex.Substring(0, grex.IndexOf(" var. ", StringComparison.Ordinal));
 					resultat = new com.lowagie.text.Phrase("");
 					resultat.add(new com.lowagie.text.Phrase(partie, policeItalique));
 					resultat.add(new com.lowagie.text.Phrase(" var. ", policeGras));

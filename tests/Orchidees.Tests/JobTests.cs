@@ -24,6 +24,12 @@ public class JobTests
             Assert.Contains(part, text);
         }
         Assert.Single(Run.Pictures(data + "fiche.rtf"));
+        // A photo number the plant lacks is an error in every layout, not an empty sheet.
+        foreach (string layout in new[] { "1", "2", "3", "4" })
+        {
+            Run.Layout(data, layout);
+            Assert.Contains("IndexOutOfRangeException", Run.Failing("word", "0", data, "phal001.xml", "5", data + "sans.rtf"));
+        }
     }
 
     [Fact]
@@ -40,6 +46,11 @@ public class JobTests
         // The grex title: the name and the variety in bold italic, " var. " in bold between.
         string rtf = File.ReadAllText(data + "evenements.rtf");
         Assert.Matches(@"\\b\\i\\cf2 Phalaenopsis amabilis\\b0\\i0\\f0\\fs36\\b\\cf2  var\. \\b0\\f0\\fs36\\b\\i\\cf2 alba", rtf);
+        // Every word of the species before " var. " stays in the title.
+        File.WriteAllText(data + "data/fiche/phal001.xml", File.ReadAllText(data + "data/fiche/phal001.xml").Replace("amabilis var. alba", "amabilis subsp. rosenstromii var. alba"));
+        Run.Program("word", "1", data, "phal001.xml", "0", data + "sous-espece.rtf");
+        Assert.Contains("(Phalaenopsis amabilis subsp. rosenstromii var. alba)", Run.Text(data + "sous-espece.rtf"));
+        Assert.Contains("IndexOutOfRangeException", Run.Failing("word", "1", data, "phal001.xml", "0;;;9", data + "sans.rtf"));
     }
 
     [Fact]
@@ -51,6 +62,7 @@ public class JobTests
         Assert.Contains("Quarantaine n:°1 de la plante n:°1 (Phalaenopsis amabilis var. alba)", text);
         Assert.Contains("Évènement du 08/05/2021Second traitement", text);
         Assert.DoesNotContain("neem", text);
+        Assert.Contains("IndexOutOfRangeException", Run.Failing("word", "2", data, "phal001.xml", "4", "1", data + "sans.rtf"));
     }
 
     [Fact]
@@ -63,6 +75,7 @@ public class JobTests
         Assert.Contains("Évènement du 03/05/2021Traitement à l'huile de neem", text);
         Assert.DoesNotContain("Second traitement", text);
         Assert.Single(Run.Pictures(data + "log.rtf"));
+        Assert.Contains("IndexOutOfRangeException", Run.Failing("word", "3", data, "7", "0", data + "sans.rtf"));
     }
 
     [Fact]
@@ -76,6 +89,13 @@ public class JobTests
         Assert.DoesNotContain("Dendrobium", text);
         Assert.Equal(2, File.ReadAllText(data + "liste.rtf").Split("\\page").Length - 1);
         Assert.Equal(2, Run.Pictures(data + "liste.rtf").Length);
+        // A missing photo is an error in every layout, not a list cut short.
+        File.Delete(data + "data/galerie/catt1.png");
+        foreach (string layout in new[] { "1", "2", "3", "4" })
+        {
+            Run.Layout(data, layout);
+            Assert.Contains("catt1.png", Run.Failing("word", "4", data, data + "sans.rtf"));
+        }
     }
 
     [Fact]
@@ -89,6 +109,7 @@ public class JobTests
             Assert.Contains(part, text);
         }
         Assert.DoesNotContain("Germination", text);
+        Assert.Contains("IndexOutOfRangeException", Run.Failing("word", "5", data, "3", "0", data + "sans.rtf"));
     }
 
     [Fact]
@@ -103,6 +124,7 @@ public class JobTests
         Assert.Equal("fleurie / divisée", sheet.GetRow(3).GetCell(4).StringCellValue);
         Assert.Equal("total", sheet.GetRow(6).GetCell(8).StringCellValue);
         Assert.Equal("37.5€", sheet.GetRow(6).GetCell(9).StringCellValue);
+        Assert.Contains("DirectoryNotFoundException", Run.Failing("excel", data, data + "absent/plantes.xls", "0"));
     }
 
     [Fact]
@@ -127,10 +149,10 @@ public class JobTests
     }
 
     [Fact]
-    public void ImporterExcelOnAMissingFilePrintsTheErrorAndWritesNothing()
+    public void ImporterExcelOnAMissingFileFailsAndWritesNothing()
     {
         string data = Run.Data();
-        string output = Run.Program("importerExcel", data, data + "absent.xls");
+        string output = Run.Failing("importerExcel", data, data + "absent.xls");
         Assert.Contains("FileNotFoundException", output);
         Assert.False(File.Exists(data + "excel.xml"));
     }
@@ -139,10 +161,9 @@ public class JobTests
     public void RecordSheetsShowTheMemoAndTheCultureNoteInEveryLayout()
     {
         string data = Run.Data();
-        string settings = File.ReadAllText(data + "data/settings.xml");
         foreach (string layout in new[] { "1", "2", "3", "4" })
         {
-            File.WriteAllText(data + "data/settings.xml", settings.Replace("<affichage>1<", "<affichage>" + layout + "<"));
+            Run.Layout(data, layout);
             Run.Program("word", "0", data, "phal001.xml", "0", data + layout + ".rtf");
             Assert.Contains("Arroser peu en hiver", Run.Text(data + layout + ".rtf"));
             Assert.Contains("Brumiser le matin", Run.Text(data + layout + ".rtf"));

@@ -73,14 +73,14 @@ public class RuleTests
     }
 
     [Fact]
-    public void OnlyAPhotoWiderThanTheBoxShrinksKeepingItsRatio()
+    public void OnlyAPhotoLargerThanTheBoxShrinksKeepingItsRatio()
     {
         string data = Run.Data();
         Run.Program("word", "0", data, "phal001.xml", "0", data + "large.rtf");
         Run.Program("word", "0", data, "phal001.xml", "1", data + "haute.rtf");
         Run.Program("word", "1", data, "phal001.xml", "1", data + "evenement.rtf");
         Assert.Equal((320, 240), Run.Pictures(data + "large.rtf")[0]);
-        Assert.Equal((150, 500), Run.Pictures(data + "haute.rtf")[0]);
+        Assert.Equal((96, 320), Run.Pictures(data + "haute.rtf")[0]);
         Assert.Equal((400, 200), Run.Pictures(data + "evenement.rtf")[0]);
     }
 

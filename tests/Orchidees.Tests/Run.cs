@@ -31,7 +31,23 @@ internal static class Run
     /// <summary>
     /// Starts `dotnet Orchidees.dll args`, checks it exits 0 and gives what it printed.
     /// </summary>
-    public static string Program(params string[] args)
+    public static string Program(params string[] args) => Start(true, args);
+
+    /// <summary>
+    /// Starts the program the same way, checks it fails (an exit code other than 0) and gives what it printed.
+    /// </summary>
+    public static string Failing(params string[] args) => Start(false, args);
+
+    /// <summary>
+    /// Sets the layout (1 to 4) of the record sheets in the settings of a data folder.
+    /// </summary>
+    public static void Layout(string data, string layout)
+    {
+        string settings = data + "data/settings.xml";
+        File.WriteAllText(settings, Regex.Replace(File.ReadAllText(settings), "<affichage>.</affichage>", "<affichage>" + layout + "</affichage>"));
+    }
+
+    private static string Start(bool succeeds, string[] args)
     {
         ProcessStartInfo start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, RedirectStandardError = true };
         start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Orchidees.dll"));
@@ -42,7 +58,7 @@ internal static class Run
         using Process process = Process.Start(start);
         string output = process.StandardOutput.ReadToEnd() + process.StandardError.ReadToEnd();
         process.WaitForExit();
-        Assert.True(process.ExitCode == 0, output);
+        Assert.True(process.ExitCode == 0 == succeeds, output);
         return output;
     }
 
