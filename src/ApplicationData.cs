@@ -11,7 +11,6 @@ sealed class ApplicationData : java.lang.Object
         global::ApplicationData.path_ = "";
     }
     internal static string path_;
-    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public ApplicationData() {
     }
 }

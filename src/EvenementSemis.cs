@@ -9,19 +9,15 @@ sealed class EvenementSemis : java.lang.Object, java.lang.Comparable, IComparabl
     private string date_;
     private string numeroSemis_;
     private global::Photos maPhoto_;
-    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public string getMois() {
                 return (global::System.String.Concat(global::java.lang.String.instancehelper_charAt(this.date_, 3), global::java.lang.String.instancehelper_charAt(this.date_, 4)));
     }
-    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public string getAnnee() {
                 return (global::System.String.Concat(global::java.lang.String.instancehelper_charAt(this.date_, 6), global::java.lang.String.instancehelper_charAt(this.date_, 7), global::java.lang.String.instancehelper_charAt(this.date_, 8), global::java.lang.String.instancehelper_charAt(this.date_, 9)));
     }
-    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public string getJour() {
                 return (global::System.String.Concat(global::java.lang.String.instancehelper_charAt(this.date_, 0), global::java.lang.String.instancehelper_charAt(this.date_, 1)));
     }
-    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public int compareTo(global::EvenementSemis autre) {
         try {
             // Created on each call because a SimpleDateFormat instance is not thread-safe. Parsing
@@ -62,14 +58,12 @@ sealed class EvenementSemis : java.lang.Object, java.lang.Comparable, IComparabl
         }
         return 0;
     }
-    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public EvenementSemis(string message, string date, string numeroSemis) {
             this.message_ = message;
             this.date_ = date;
             this.numeroSemis_ = numeroSemis;
             this.maPhoto_ = null;
     }
-    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public EvenementSemis(string message, string date, string numeroSemis, global::Photos photo) {
             this.message_ = message;
             this.date_ = date;
@@ -80,7 +74,6 @@ sealed class EvenementSemis : java.lang.Object, java.lang.Comparable, IComparabl
                 this.maPhoto_ = new global::Photos(photo);
             }
     }
-    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public EvenementSemis(global::EvenementSemis autre) {
             this.message_ = autre.message_;
             this.date_ = autre.date_;
@@ -104,7 +97,6 @@ sealed class EvenementSemis : java.lang.Object, java.lang.Comparable, IComparabl
     public global::Photos getPhoto() {
         return this.maPhoto_;
     }
-    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public int compareTo(object autre) {
         return this.compareTo((EvenementSemis)autre);
     }

@@ -8,19 +8,15 @@ sealed class EvenementsFiche : java.lang.Object, java.lang.Comparable, IComparab
     private string date_;
     private string message_;
     private string urlImage_;
-    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public string getMois() {
                 return (global::System.String.Concat(global::java.lang.String.instancehelper_charAt(this.date_, 3), global::java.lang.String.instancehelper_charAt(this.date_, 4)));
     }
-    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public string getAnnee() {
                 return (global::System.String.Concat(global::java.lang.String.instancehelper_charAt(this.date_, 6), global::java.lang.String.instancehelper_charAt(this.date_, 7), global::java.lang.String.instancehelper_charAt(this.date_, 8), global::java.lang.String.instancehelper_charAt(this.date_, 9)));
     }
-    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public string getJour() {
                 return (global::System.String.Concat(global::java.lang.String.instancehelper_charAt(this.date_, 0), global::java.lang.String.instancehelper_charAt(this.date_, 1)));
     }
-    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public int compareTo(global::EvenementsFiche autre) {
         try {
             // Created on each call because a SimpleDateFormat instance is not thread-safe. Parsing
@@ -61,13 +57,11 @@ sealed class EvenementsFiche : java.lang.Object, java.lang.Comparable, IComparab
         }
         return 0;
     }
-    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public EvenementsFiche(string date, string message) {
             this.date_ = date;
             this.message_ = message;
             this.urlImage_ = null;
     }
-    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public EvenementsFiche(string date, string message, string urlImage) {
             this.date_ = date;
             this.message_ = message;
@@ -77,7 +71,6 @@ sealed class EvenementsFiche : java.lang.Object, java.lang.Comparable, IComparab
                 this.urlImage_ = urlImage;
             }
     }
-    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public EvenementsFiche(global::EvenementsFiche autre) {
             this.date_ = autre.date_;
             this.message_ = autre.message_;
@@ -92,7 +85,6 @@ sealed class EvenementsFiche : java.lang.Object, java.lang.Comparable, IComparab
     public string getImage() {
         return this.urlImage_;
     }
-    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public int compareTo(object autre) {
         return this.compareTo((EvenementsFiche)autre);
     }

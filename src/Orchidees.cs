@@ -2,9 +2,7 @@ using System;
 using java.lang;
 using org.jdom;
 using java.io;
-using java.lang.reflect;
 using java.util;
-using IKVM.Runtime;
 
 /// <summary>
 /// Command-line entry point: the first argument picks word, excel or importerExcel export or
@@ -13,16 +11,12 @@ using IKVM.Runtime;
 public class Orchidees : global::java.lang.Object
 {
 	
-	[global::IKVM.Attributes.LineNumberTable(6544)]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public Orchidees()
 	{
 	}
 	
 	public static void Main(global::System.String[] args) => main(args);
 
-	[global::IKVM.Attributes.LineNumberTable(new byte[]{185, 34, 134, 132, 240, 70, 132, 136, 144, 100, 105, 133, 111, 101, 144, 100, 111, 106, 109, 47, 136, 133, 112, 101, 144, 132, 111, 106, 109, 47, 168, 111, 106, 109, 47, 168, 133, 114, 101, 144, 111, 106, 109, 47, 168, 111, 106, 109, 47, 168, 133, 113, 101, 144, 164, 108, 101, 144, 111, 106, 109, 47, 168, 111, 106, 109, 47, 168, 133, 178, 102, 101, 208, 104, 100, 138, 106, 135, 102, 101, 208, 104, 132, 104, 135, 134, 165, 134})]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public static void main(global::System.String[] args)
 	{
 		// With no arguments the helper exits with status 0 and does nothing.

@@ -6,12 +6,10 @@ sealed class Photos : java.lang.Object
 {
     private string date_;
     private string url_;
-    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public Photos(global::Photos autre) {
             this.date_ = autre.date_;
             this.url_ = autre.url_;
     }
-    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public Photos(string date, string url) {
             this.date_ = date;
             this.url_ = url;
@@ -19,7 +17,6 @@ sealed class Photos : java.lang.Object
     public string getUrl() {
         return this.url_;
     }
-    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public Photos() {
             this.date_ = null;
             this.url_ = null;

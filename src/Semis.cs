@@ -2,18 +2,12 @@ using System;
 using java.lang;
 using org.jdom;
 using java.io;
-using java.lang.reflect;
 using java.util;
-using IKVM.Runtime;
 
 /// <summary>
 /// A sowing record ordered by its date, so arrays or lists of records can be sorted chronologically
 /// with the Java or .NET sort helpers.
 /// </summary>
-[global::IKVM.Attributes.SourceFile("Orchidees.java")]
-[global::IKVM.Attributes.Implements(new global::System.String[]{"java.lang.Comparable"})]
-[global::IKVM.Attributes.Signature("Ljava/lang/Object;Ljava/lang/Comparable<LSemis;>;")]
-[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Super)]
 internal sealed class Semis : global::java.lang.Object, global::java.lang.Comparable, global::System.IComparable
 {
 	
@@ -34,8 +28,6 @@ internal sealed class Semis : global::java.lang.Object, global::java.lang.Compar
 	// Takes a deep copy of the events, one new EvenementSemis per element, so later changes to the
 	// caller's array or its items do not reach this record. A null array leaves the record with no
 	// events (null, not empty).
-	[global::IKVM.Attributes.LineNumberTable(new byte[]{164, 175, 104, 103, 103, 103, 104, 104, 136, 135, 110, 139, 17, 230, 69})]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public Semis(global::System.String plante, global::System.String numero, global::System.String date, global::System.String milieuCulture, global::System.String luminosite, global::System.String temperature, global::EvenementSemis[] evenements) : 
 			base()
 	{
@@ -57,8 +49,6 @@ internal sealed class Semis : global::java.lang.Object, global::java.lang.Compar
 	
 	// Copy constructor with the same deep copy of events, so two records never share event
 	// objects.
-	[global::IKVM.Attributes.LineNumberTable(new byte[]{164, 194, 104, 108, 108, 108, 108, 108, 140, 139, 114, 143, 21, 230, 69})]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public Semis(global::Semis autre) : 
 			base()
 	{
@@ -80,8 +70,6 @@ internal sealed class Semis : global::java.lang.Object, global::java.lang.Compar
 	
 	// Reads the month from fixed positions 3-4 of a dd/MM/yyyy date, e.g. "07/03/2021" gives "03".
 	// A date shorter than 5 characters throws an index exception.
-	[global::IKVM.Attributes.LineNumberTable(new byte[]{164, 255, 127, 24})]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public global::System.String getMois()
 	{
 		global::System.String result = new global::java.lang.StringBuilder().append("").append(this.date_[3]).append(this.date_[4]).toString();
@@ -90,8 +78,6 @@ internal sealed class Semis : global::java.lang.Object, global::java.lang.Compar
 	
 	// Year from positions 6-9, e.g. "07/03/2021" gives "2021"; needs a date at least 10 characters
 	// long.
-	[global::IKVM.Attributes.LineNumberTable(new byte[]{165, 5, 127, 59})]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public global::System.String getAnnee()
 	{
 		global::System.String result = new global::java.lang.StringBuilder().append("").append(this.date_[6]).append(this.date_[7]).append(this.date_[8]).append(this.date_[9]).toString();
@@ -99,8 +85,6 @@ internal sealed class Semis : global::java.lang.Object, global::java.lang.Compar
 	}
 	
 	// Day from positions 0-1, e.g. "07/03/2021" gives "07".
-	[global::IKVM.Attributes.LineNumberTable(new byte[]{164, 249, 127, 24})]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public global::System.String getJour()
 	{
 		global::System.String result = new global::java.lang.StringBuilder().append("").append(this.date_[0]).append(this.date_[1]).toString();
@@ -109,8 +93,6 @@ internal sealed class Semis : global::java.lang.Object, global::java.lang.Compar
 	
 	// Compares by calendar date, earlier first. The date parser is tried first; if it throws any
 	// Java exception the method falls back to comparing the fixed-position fields.
-	[global::IKVM.Attributes.LineNumberTable(new byte[]{165, 13, 112, 141, 159, 47, 129, 109, 109, 141, 109, 109, 141, 137, 130, 137, 130, 137, 130, 137, 130, 137, 130, 137, 162})]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public global::System.Int32 compareTo(global::Semis autre)
 	{
 		try
@@ -168,8 +150,6 @@ internal sealed class Semis : global::java.lang.Object, global::java.lang.Compar
 	
 	// Single-event variant; the event is copied into a new one-element array, and null leaves the
 	// record with no events.
-	[global::IKVM.Attributes.LineNumberTable(new byte[]{164, 159, 104, 103, 103, 103, 104, 104, 136, 135, 108, 143})]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public Semis(global::System.String plante, global::System.String numero, global::System.String date, global::System.String milieuCulture, global::System.String luminosite, global::System.String temperature, global::EvenementSemis evenement) : 
 			base()
 	{
@@ -202,8 +182,6 @@ internal sealed class Semis : global::java.lang.Object, global::java.lang.Compar
 	public global::EvenementSemis[] getEvenements() => this.evenements_;
 	
 	// Replaces all events with copies of the given ones; null clears them.
-	[global::IKVM.Attributes.LineNumberTable(new byte[]{165, 59, 134, 109, 138, 16, 235, 71, 135})]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public void setEvenements(global::EvenementSemis[] evenements)
 	{
 		if (evenements != null)
@@ -222,8 +200,6 @@ internal sealed class Semis : global::java.lang.Object, global::java.lang.Compar
 	
 	// Appends a copy of one event by growing the array by one; a null argument is ignored rather
 	// than clearing the list.
-	[global::IKVM.Attributes.LineNumberTable(new byte[]{165, 80, 134, 139, 111, 117, 111, 103, 165, 108, 174})]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public void addEvenement(global::EvenementSemis evenement)
 	{
 		if (evenement != null)
@@ -243,8 +219,6 @@ internal sealed class Semis : global::java.lang.Object, global::java.lang.Compar
 	
 	// Appends copies of all given events after the existing ones, keeping their order; null is
 	// ignored.
-	[global::IKVM.Attributes.LineNumberTable(new byte[]{165, 99, 134, 139, 112, 117, 106, 51, 134, 103, 165, 109, 106, 48, 198})]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public void addEvenements(global::EvenementSemis[] evenements)
 	{
 		if (evenements != null)
@@ -269,12 +243,8 @@ internal sealed class Semis : global::java.lang.Object, global::java.lang.Compar
 	}
 	
 	// Bridge for the raw Comparable interface; a non-Semis argument throws a cast exception.
-	[global::IKVM.Attributes.LineNumberTable(1286)]
-	[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Synthetic | global::IKVM.Attributes.Modifiers.Bridge)]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public global::System.Int32 compareTo(global::System.Object autre) => this.compareTo((global::Semis)autre);
 	
 	// Lets .NET sorting use the same ordering as the Java compareTo.
-	[global::IKVM.Attributes.HideFromJava]
 	global::System.Int32 global::System.IComparable.CompareTo(global::System.Object autre) => this.compareTo(autre);
 }

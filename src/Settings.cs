@@ -2,16 +2,12 @@ using System;
 using java.lang;
 using org.jdom;
 using java.io;
-using java.lang.reflect;
 using java.util;
-using IKVM.Runtime;
 
 /// <summary>
 /// Immutable snapshot of the application settings; every value is kept as a string and no getter
 /// converts or checks it, so callers parse ports, flags and paths themselves.
 /// </summary>
-[global::IKVM.Attributes.SourceFile("Orchidees.java")]
-[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Super)]
 internal sealed class Settings : global::java.lang.Object
 {
 	
@@ -63,8 +59,6 @@ internal sealed class Settings : global::java.lang.Object
 	/// Parameter order differs from field order (langue, adresse and port come first here), so
 	/// positional callers must follow this signature, not the field list.
 	/// </summary>
-	[global::IKVM.Attributes.LineNumberTable(new byte[]{161, 231, 104, 104, 104, 104, 104, 104, 103, 103, 103, 104, 104, 104, 104, 104, 104, 104, 104, 104, 104, 104, 104, 104, 104})]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public Settings(global::System.String langue, global::System.String adresse, global::System.String port, global::System.String smtp, global::System.String email, global::System.String user, global::System.String typeConnexion, global::System.String mailPort, global::System.String urlImage, global::System.String affichage, global::System.String monnaie, global::System.String neroType, global::System.String neroPath, global::System.String inclureEvts, global::System.String type, global::System.String habitat, global::System.String origine, global::System.String hygrometrie, global::System.String climat, global::System.String luminosite, global::System.String arrosage, global::System.String methodeCulture) : 
 			base()
 	{
@@ -96,8 +90,6 @@ internal sealed class Settings : global::java.lang.Object
 	/// Copies every field from another instance; since all fields are strings the copy shares no
 	/// mutable state with the source.
 	/// </summary>
-	[global::IKVM.Attributes.LineNumberTable(new byte[]{162, 1, 104, 108, 108, 108, 108, 108, 108, 108, 108, 108, 108, 108, 108, 108, 108, 108, 108, 108, 108, 108, 108, 108, 108})]
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public Settings(global::Settings autre) : 
 			base()
 	{

@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using com.lowagie.text;
 using com.lowagie.text.rtf.style;
 using java.awt;

@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using IKVM;
-using IKVM.Runtime;
 internal sealed partial class WORDExporter : global::java.lang.Object
 {
     /// <summary>
