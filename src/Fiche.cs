@@ -38,13 +38,6 @@ sealed class Fiche : java.lang.Object , java.lang.Comparable, global::System.ICo
 	private static string[] CAPITALLETTERS = {"A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z"};
 
 	/// <summary>
-	/// Makes sure the static fields above are set before a card is used.
-	/// </summary>
-	internal static void b()
-	{
-	}
-
-	/// <summary>
 	/// Looks up, in data/fiche/index.xml, the ean attribute of the first &lt;orchid&gt; whose
 	/// number attribute equals d. The search runs across every &lt;genre&gt;. Returns "" when no
 	/// orchid matches.

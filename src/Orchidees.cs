@@ -37,9 +37,6 @@ public class Orchidees : global::java.lang.Object
 				global::System.String source = args[3];
 				global::System.Int32 identifiant = global::java.lang.Integer.parseInt(args[4]);
 				global::System.String sortie = args[5];
-				// WORDExporter.c() is called before every exporter construction in this method;
-				// keep that order in new modes.
-				global::WORDExporter.c();
 				new global::WORDExporter(source, identifiant, sortie);
 			}
 			else if (global::System.String.CompareOrdinal(mode, "1") == 0)
@@ -54,7 +51,6 @@ public class Orchidees : global::java.lang.Object
 					identifiants[i] = global::java.lang.Integer.parseInt(valeurs[i]);
 				}
 				global::System.String sortie = args[5];
-				global::WORDExporter.c();
 				new global::WORDExporter(source, identifiants, sortie);
 			}
 			else if (global::System.String.CompareOrdinal(mode, "2") == 0)
@@ -73,7 +69,6 @@ public class Orchidees : global::java.lang.Object
 					identifiants2[k] = global::java.lang.Integer.parseInt(valeurs2[k]);
 				}
 				global::System.String sortie = args[6];
-				global::WORDExporter.c();
 				// Mode 2 takes a source plus two identifier lists, so the output path moves to
 				// args[6].
 				new global::WORDExporter(source, identifiants, identifiants2, sortie);
@@ -93,17 +88,12 @@ public class Orchidees : global::java.lang.Object
 					identifiants2[m] = global::java.lang.Integer.parseInt(valeurs2[m]);
 				}
 				global::System.String sortie = args[5];
-				global::WORDExporter.c();
 				// Mode 3 has no source argument, so its lists start at args[3].
 				new global::WORDExporter(identifiants, identifiants2, sortie);
 			}
 			else if (global::System.String.CompareOrdinal(mode, "4") == 0)
 			{
-				// Mode 4 passes only args[3] to the exporter, reusing the mode variable to hold
-				// it.
-				mode = args[3];
-				global::WORDExporter.c();
-				new global::WORDExporter(mode);
+				new global::WORDExporter(args[3]);
 			}
 			else if (global::System.String.CompareOrdinal(mode, "5") == 0)
 			{
@@ -120,7 +110,6 @@ public class Orchidees : global::java.lang.Object
 					identifiants2[num] = global::java.lang.Integer.parseInt(valeurs2[num]);
 				}
 				global::System.String sortie = args[5];
-				global::WORDExporter.c();
 				// Same arguments as mode 3, with the extra true flag selecting the other
 				// constructor.
 				new global::WORDExporter(identifiants, identifiants2, sortie, true);
@@ -134,9 +123,8 @@ public class Orchidees : global::java.lang.Object
 			// For "excel", args[1] is the data path, args[2] is passed to XlsExporter and args[3]
 			// must be an integer.
 			global::ApplicationData.path_ = args[1];
-			commande = args[2];
 			global::System.Int32 identifiant = global::java.lang.Integer.parseInt(args[3]);
-			new global::XlsExporter(commande, identifiant).creer();
+			new global::XlsExporter(args[2], identifiant).creer();
 			global::java.lang.System.exit(0);
 			return;
 		}
@@ -144,8 +132,7 @@ public class Orchidees : global::java.lang.Object
 		if (global::System.String.CompareOrdinal(commande, "importerExcel") == 0)
 		{
 			global::ApplicationData.path_ = args[1];
-			commande = args[2];
-			new global::XlsImporter(commande).creer();
+			new global::XlsImporter(args[2]).creer();
 			global::java.lang.System.exit(0);
 		}
 	}

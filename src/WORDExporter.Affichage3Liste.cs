@@ -21,7 +21,6 @@ using javax.swing;
                 document.open();
                 for (int i = 0; i < d.Length; i++)
                 {
-                    Fiche.b();
                     Fiche f = new Fiche(d[i]);
                     Table table = new Table(2);
                     ((com.lowagie.text.Rectangle) table).setBorderWidth(0F);

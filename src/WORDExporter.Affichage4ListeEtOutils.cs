@@ -29,13 +29,6 @@ using javax.swing;
 			imageCourante_ = 0;
 		}
 
-		/// <summary>
-		/// Called before each construction: calling a static member runs the static constructor above first.
-		/// </summary>
-		internal static void c()
-		{
-		}
-		
 		private static void affichage4(Fiche[] d, string e)
 		{
 			// Any Java exception, such as an unwritable path or an unreadable image, closes the
