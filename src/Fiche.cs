@@ -39,10 +39,10 @@ sealed class Fiche : java.lang.Object , java.lang.Comparable, global::System.ICo
 
 	/// <summary>
 	/// Looks up, in data/fiche/index.xml, the ean attribute of the first &lt;orchid&gt; whose
-	/// number attribute equals d. The search runs across every &lt;genre&gt;. Returns "" when no
-	/// orchid matches.
+	/// number attribute equals numero. The search runs across every &lt;genre&gt;. Returns "" when
+	/// no orchid matches.
 	/// </summary>
-	private string trouverEAN(string d)
+	private string trouverEAN(string numero)
 	{
 		org.jdom.input.SAXBuilder sxb = new org.jdom.input.SAXBuilder();
 		// External entities are switched off, so index.xml cannot pull in other files or URLs
@@ -73,7 +73,7 @@ sealed class Fiche : java.lang.Object , java.lang.Comparable, global::System.ICo
 			while (j.hasNext() && stop == 0)
 			{
 				org.jdom.Element orchid = (org.jdom.Element)j.next();
-				if (d.Equals(orchid.getAttributeValue("number")))
+				if (numero.Equals(orchid.getAttributeValue("number")))
 				{
 					ean = orchid.getAttributeValue("ean");
 					stop = 1;
@@ -103,10 +103,10 @@ sealed class Fiche : java.lang.Object , java.lang.Comparable, global::System.ICo
 	/// Sorting is case-insensitive on the display name. Two cards with the same genus and species
 	/// compare equal whatever their numbers.
 	/// </summary>
-	public int compareTo(Fiche f)
+	public int compareTo(Fiche autre)
 	{
 		string n1 = getNom();
-		return global::java.lang.String.CASE_INSENSITIVE_ORDER.compare(n1, f.getNom());
+		return global::java.lang.String.CASE_INSENSITIVE_ORDER.compare(n1, autre.getNom());
 	}
 
 	/// <summary>

@@ -9,16 +9,16 @@ using java.awt;
 internal sealed partial class WORDExporter : java.lang.Object
 {
 	/// <summary>
-	/// Writes one record d as an RTF file at path e: a three-column header table, then an optional
-	/// two-column table of dated events. Any exception closes the file and is passed on to the
+	/// Writes one record fiche as an RTF file at path chemin: a three-column header table, then an
+	/// optional two-column table of dated events. Any exception closes the file and is passed on to the
 	/// caller.
 	/// </summary>
-	private static void affichage1(Fiche d, string e)
+	private static void affichage1(Fiche fiche, string chemin)
 	{
 		FileOutputStream fileOutputStream = null;
 		try
 		{
-			fileOutputStream = new FileOutputStream(e);
+			fileOutputStream = new FileOutputStream(chemin);
 			Document document = new Document();
 			RtfWriter2.getInstance(document, fileOutputStream);
 			document.open();
@@ -32,8 +32,8 @@ internal sealed partial class WORDExporter : java.lang.Object
 			// 62, A6, the same border colour used by every cell below.
 			RtfFont font = new RtfFont("Times New Roman", 18f, 3, new Color(Integer.parseInt("31", 16), Integer.parseInt("62", 16), Integer.parseInt("A6", 16)));
 			Phrase phrase = new Phrase("");
-			phrase.add(new Phrase(d.getGenreUpperCase() + " ", font));
-			phrase.add(formaliserGrex(d.getEspece()));
+			phrase.add(new Phrase(fiche.getGenreUpperCase() + " ", font));
+			phrase.add(formaliserGrex(fiche.getEspece()));
 			Cell cell = new Cell(new Paragraph(phrase));
 			cell.setBorderColor(new Color(Integer.parseInt("31", 16), Integer.parseInt("62", 16), Integer.parseInt("A6", 16)));
 			cell.setBorderWidth(1f);
@@ -46,7 +46,7 @@ internal sealed partial class WORDExporter : java.lang.Object
 			RtfFont valueFont = new RtfFont("Times New Roman", 11f, 0, Color.black);
 			phrase = new Phrase("");
 			phrase.add(new Phrase("Arrivée: ", font));
-			phrase.add(new Phrase(d.getArrivee(), valueFont));
+			phrase.add(new Phrase(fiche.getArrivee(), valueFont));
 			cell = new Cell(new Paragraph(phrase));
 			cell.setBorderColor(new Color(Integer.parseInt("31", 16), Integer.parseInt("62", 16), Integer.parseInt("A6", 16)));
 			cell.setBorderWidth(1f);
@@ -55,7 +55,7 @@ internal sealed partial class WORDExporter : java.lang.Object
 			table.addCell(cell);
 			phrase = new Phrase("");
 			phrase.add(new Phrase("Numéro: ", font));
-			phrase.add(new Phrase(d.getNumero(), valueFont));
+			phrase.add(new Phrase(fiche.getNumero(), valueFont));
 			cell = new Cell(new Paragraph(phrase));
 			cell.setBorderColor(new Color(Integer.parseInt("31", 16), Integer.parseInt("62", 16), Integer.parseInt("A6", 16)));
 			cell.setBorderWidth(1f);
@@ -63,7 +63,7 @@ internal sealed partial class WORDExporter : java.lang.Object
 			cell.setHorizontalAlignment(1);
 			table.addCell(cell);
 			phrase = new Phrase("");
-			Photos[] photos = d.getPhotos();
+			Photos[] photos = fiche.getPhotos();
 			if (photos != null)
 			{
 				string path_ = ApplicationData.path_ + "data" + File.separator + "galerie";
@@ -102,9 +102,9 @@ internal sealed partial class WORDExporter : java.lang.Object
 			phrase.add(new Phrase("Mémo: \n", font));
 			// The plant memo and its blank line are added only when non-empty, while the culture
 			// memo below is always added.
-			if (!d.getMemoPlante().Equals(""))
+			if (!fiche.getMemoPlante().Equals(""))
 			{
-				setMemo(d.getMemoPlante() + "\n\n");
+				setMemo(fiche.getMemoPlante() + "\n\n");
 				phrase.add(memo_);
 			}
 			cell = new Cell(phrase);
@@ -115,12 +115,12 @@ internal sealed partial class WORDExporter : java.lang.Object
 			table.addCell(cell);
 			phrase = new Phrase("");
 			phrase.add(new Phrase("Fournisseur: ", font));
-			phrase.add(new Phrase(d.getNomVendeur() + "\n", valueFont));
+			phrase.add(new Phrase(fiche.getNomVendeur() + "\n", valueFont));
 			phrase.add(new Phrase("Valeur initiale: ", font));
-			phrase.add(new Phrase(d.getPrix(), valueFont));
+			phrase.add(new Phrase(fiche.getPrix(), valueFont));
 			// The currency suffix is added only when a price exists, so an empty price shows no
 			// lone symbol.
-			if (d.getPrix().Equals(""))
+			if (fiche.getPrix().Equals(""))
 			{
 				phrase.add(new Phrase("\n", valueFont));
 			}
@@ -129,8 +129,8 @@ internal sealed partial class WORDExporter : java.lang.Object
 				phrase.add(new Phrase(monnaie_ + "\n", valueFont));
 			}
 			phrase.add(new Phrase("Origine: ", font));
-			phrase.add(new Phrase(d.getOrigine() + "\n", valueFont));
-			if (d.getType().Equals("botanique"))
+			phrase.add(new Phrase(fiche.getOrigine() + "\n", valueFont));
+			if (fiche.getType().Equals("botanique"))
 			{
 				phrase.add(new Phrase("Botanique", font));
 			}
@@ -138,7 +138,7 @@ internal sealed partial class WORDExporter : java.lang.Object
 			{
 				phrase.add(new Phrase("Hybride", font));
 			}
-			if (!d.getParfum().Equals(""))
+			if (!fiche.getParfum().Equals(""))
 			{
 				phrase.add(new Phrase(" parfumé\n", font));
 			}
@@ -146,30 +146,30 @@ internal sealed partial class WORDExporter : java.lang.Object
 			{
 				phrase.add(new Phrase("\n", font));
 			}
-			if (!d.getRepos().Equals(""))
+			if (!fiche.getRepos().Equals(""))
 			{
 				phrase.add(new Phrase("Période de repos nécessaire\n", font));
 			}
 			phrase.add(new Phrase("Climat: ", font));
-			phrase.add(new Phrase(d.getClimat() + "\n", valueFont));
+			phrase.add(new Phrase(fiche.getClimat() + "\n", valueFont));
 			phrase.add(new Phrase("Hygrométrie: ", font));
-			phrase.add(new Phrase(d.getHygrometrie() + "\n", valueFont));
+			phrase.add(new Phrase(fiche.getHygrometrie() + "\n", valueFont));
 			phrase.add(new Phrase("Habitat: ", font));
-			phrase.add(new Phrase(d.getHabitat() + "\n", valueFont));
+			phrase.add(new Phrase(fiche.getHabitat() + "\n", valueFont));
 			phrase.add(new Phrase("Luminosité: ", font));
-			phrase.add(new Phrase(d.getLuminosite() + "\n", valueFont));
+			phrase.add(new Phrase(fiche.getLuminosite() + "\n", valueFont));
 			phrase.add(new Phrase("Arrosage: ", font));
-			phrase.add(new Phrase(d.getArrosage() + "\n", valueFont));
-			string etat = d.getEtat();
+			phrase.add(new Phrase(fiche.getArrosage() + "\n", valueFont));
+			string etat = fiche.getEtat();
 			// Turns the stored separator and unaccented word into readable French for display.
 			etat = etat.Replace("&", " / ");
 			etat = etat.Replace("divise", "divisée");
 			phrase.add(new Phrase("Etat: ", font));
 			phrase.add(new Phrase(etat + "\n", valueFont));
 			phrase.add(new Phrase("Méthode de culture: ", font));
-			phrase.add(new Phrase(d.getSubstrat() + "\n", valueFont));
+			phrase.add(new Phrase(fiche.getSubstrat() + "\n", valueFont));
 			phrase.add(new Phrase("Note de culture: \n", font));
-			setMemo(d.getMemoCulture() + "\n");
+			setMemo(fiche.getMemoCulture() + "\n");
 			phrase.add(memo_);
 			cell = new Cell(new Paragraph(phrase));
 			// Spans the two right-hand columns so this cell completes the row begun by the photo
@@ -185,7 +185,7 @@ internal sealed partial class WORDExporter : java.lang.Object
 			// Events are exported only when the settings file exists and its flag is exactly "y".
 			if (settings != null && settings.inclureEvenements().Equals("y"))
 			{
-				EvenementsFiche[] evenements = d.getEvenements();
+				EvenementsFiche[] evenements = fiche.getEvenements();
 				if (evenements != null)
 				{
 					phrase = new Phrase("\n\n\n");

@@ -3,11 +3,11 @@ using System;
 internal sealed partial class WORDExporter : global::java.lang.Object
 {
 	/// <summary>
-	/// Writes one page per record in d to the RTF file at path e; each page holds a 3-column fiche
-	/// table and, when settings ask for it, an events table. Any exception closes the file and is
-	/// passed on to the caller.
+	/// Writes one page per record in fiches to the RTF file at path chemin; each page holds a
+	/// 3-column fiche table and, when settings ask for it, an events table. Any exception closes the
+	/// file and is passed on to the caller.
 	/// </summary>
-	private static void affichage1(global::Fiche[] d, string e)
+	private static void affichage1(global::Fiche[] fiches, string chemin)
 	{
 		global::com.lowagie.text.Phrase phrase;
 		global::com.lowagie.text.Cell cell;
@@ -25,13 +25,13 @@ internal sealed partial class WORDExporter : global::java.lang.Object
 		global::java.io.FileOutputStream fileoutputstream = null;
 		try
 		{
-			fileoutputstream = new global::java.io.FileOutputStream(e);
+			fileoutputstream = new global::java.io.FileOutputStream(chemin);
 			global::com.lowagie.text.Document document = new global::com.lowagie.text.Document();
 			global::com.lowagie.text.rtf.RtfWriter2.getInstance(document, fileoutputstream);
 			document.open();
-			for (int j = 0; j < d.Length; j++)
+			for (int j = 0; j < fiches.Length; j++)
 			{
-				global::Fiche fiche = new global::Fiche(d[j]);
+				global::Fiche fiche = new global::Fiche(fiches[j]);
 				
 				// Widths 65/20/15 percent: the first row holds title, arrival and number; the
 				// second row holds the photo and memo cell and a details cell spanning the last

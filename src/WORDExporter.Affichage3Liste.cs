@@ -10,18 +10,18 @@ using javax.swing;
     /// </summary>
     internal sealed partial class WORDExporter : Object
     {
-        private static void affichage3(Fiche[] d, string e)
+        private static void affichage3(Fiche[] fiches, string chemin)
         {
             FileOutputStream fileOutputStream = null;
             try
             {
-                fileOutputStream = new FileOutputStream(e);
+                fileOutputStream = new FileOutputStream(chemin);
                 Document document = new Document();
                 com.lowagie.text.rtf.RtfWriter2.getInstance(document, (OutputStream) fileOutputStream);
                 document.open();
-                for (int i = 0; i < d.Length; i++)
+                for (int i = 0; i < fiches.Length; i++)
                 {
-                    Fiche f = new Fiche(d[i]);
+                    Fiche f = new Fiche(fiches[i]);
                     Table table = new Table(2);
                     ((com.lowagie.text.Rectangle) table).setBorderWidth(0F);
                     table.setWidth(100F);

@@ -29,21 +29,21 @@ using javax.swing;
 			imageCourante_ = 0;
 		}
 
-		private static void affichage4(Fiche[] d, string e)
+		private static void affichage4(Fiche[] fiches, string chemin)
 		{
 			// Any Java exception, such as an unwritable path or an unreadable image, closes the
 			// file, partly written, and is passed on to the caller.
 			java.io.FileOutputStream fileOutputStream = null;
 			try
 			{
-				fileOutputStream = new java.io.FileOutputStream(e);
+				fileOutputStream = new java.io.FileOutputStream(chemin);
 				Document document = new Document();
 				RtfWriter2.getInstance(document, fileOutputStream);
 				document.open();
 				int num = 0;
-				while (num < d.Length)
+				while (num < fiches.Length)
 				{
-					Fiche fiche = new Fiche(d[num]);
+					Fiche fiche = new Fiche(fiches[num]);
 					com.lowagie.text.Table table = new com.lowagie.text.Table(3);
 					table.setBorderWidth(0f);
 					table.setWidth(100f);
@@ -276,13 +276,13 @@ using javax.swing;
 			}
 		}
 		
-		public static void setMemo(string d)
+		public static void setMemo(string memo)
 		{
 			WORDExporter.memo_ = new Phrase("");
 			// The text is wrapped as HTML and written to tmp/memoTmpWord.html, overwriting the
 			// previous file, then read back into memo_ so its bold, italics and colours carry
 			// over. Any failure is ignored.
-			string text = new java.lang.StringBuilder().append("<html><body>").append(d).append("</body></html>").toString();
+			string text = new java.lang.StringBuilder().append("<html><body>").append(memo).append("</body></html>").toString();
 			try
 			{
 				string text2 = new java.lang.StringBuilder().append(ApplicationData.path_).append("tmp").toString();
@@ -305,14 +305,14 @@ using javax.swing;
 		}
 		
 		/// <summary>
-		/// e picks which photo index is used. The result is the file name only, inside the tmp
-		/// folder. null is returned only if affichage throws a Java exception.
+		/// numeroImage picks which photo index is used. The result is the file name only, inside the
+		/// tmp folder. null is returned only if affichage throws a Java exception.
 		/// </summary>
-		public static string toWORD(string d, int e)
+		public static string toWORD(string nomFiche, int numeroImage)
 		{
-			string text = new java.lang.StringBuilder().append(ApplicationData.path_).append("data").append(java.io.File.separator).append("fiche").append(java.io.File.separator).append(d).toString();
+			string text = new java.lang.StringBuilder().append(ApplicationData.path_).append("data").append(java.io.File.separator).append("fiche").append(java.io.File.separator).append(nomFiche).toString();
 			Fiche fiche = new Fiche(text);
-			WORDExporter.imageCourante_ = e;
+			WORDExporter.imageCourante_ = numeroImage;
 			string result;
 			text = new java.lang.StringBuilder().append(ApplicationData.path_).append("tmp").toString();
 			java.io.File file = new java.io.File(text);
@@ -336,7 +336,7 @@ using javax.swing;
 			return result;
 		}
 		
-		public static java.awt.Color getCouleur(string d)
+		public static java.awt.Color getCouleur(string codeCouleur)
 		{
 			// Each hex string sits at the same index as its colour in COULEURS, so both arrays
 			// must keep the same order and length.
@@ -362,7 +362,7 @@ using javax.swing;
 			// found.
 			while (!trouve)
 			{
-				if (array[num].Equals(d))
+				if (array[num].Equals(codeCouleur))
 				{
 					trouve = true;
 				}

@@ -17,15 +17,15 @@ internal sealed class XlsExporter : Object
     private const long serialVersionUID = 1L;
 
     /// <summary>
-    /// d is the output file path; e picks the sort order, 0 for by name and any other value for by
-    /// number.
+    /// destination is the output file path; choix picks the sort order, 0 for by name and any other
+    /// value for by number.
     /// </summary>
-    public XlsExporter(String d, int e)
+    public XlsExporter(String destination, int choix)
     {
         JDOMClient client = new JDOMClient();
         this.mesFiches_ = client.getListeOrchidees();
-        this.destination_ = d;
-        this.choix_ = e;
+        this.destination_ = destination;
+        this.choix_ = choix;
     }
 
     public void creer()

@@ -10,9 +10,9 @@ internal sealed class XlsImporter : Object
 
     private const long serialVersionUID = 1L;
 
-    public XlsImporter(String v)
+    public XlsImporter(String source)
     {
-        this.source_ = v;
+        this.source_ = source;
     }
 
     public void creer()
