@@ -23,10 +23,10 @@ sealed class EvenementQuarantaine : java.lang.Object, java.lang.Comparable, ICom
             // Created on each call because a SimpleDateFormat instance is not thread-safe. Parsing
             // is lenient, so "31/02/2021" is read as 3 March.
             java.text.SimpleDateFormat format = new global::java.text.SimpleDateFormat("dd/MM/yyyy");
-            java.util.Date maDate = ((java.text.DateFormat) format).parse(this.date_);
+            java.util.Date maDate = format.parse(this.date_);
             // If either date fails to parse, the exception is swallowed and the field-by-field
             // comparison below decides.
-            return maDate.compareTo(((java.text.DateFormat) format).parse(autre.date_));
+            return maDate.compareTo(format.parse(autre.date_));
         } catch (java.lang.Exception) {
         }
         // Fallback path: a non-numeric field throws NumberFormatException, and that exception

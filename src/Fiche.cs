@@ -320,13 +320,13 @@ sealed class Fiche : java.lang.Object , java.lang.Comparable, global::System.ICo
 						int k;
 						for (k = 0; k < tailleEvenement; k++)
 						{
-							((global::java.util.List)listeTrier).add(archiveEvenementsQuarantaine[k]);
+							listeTrier.add(archiveEvenementsQuarantaine[k]);
 						}
-						global::java.util.Collections.sort((global::java.util.List)listeTrier);
+						global::java.util.Collections.sort(listeTrier);
 						listeEvenementsQuarantaine = new EvenementQuarantaine[tailleEvenement];
 						for (k = 0; k < tailleEvenement; k++)
 						{
-							listeEvenementsQuarantaine[k] = new EvenementQuarantaine((EvenementQuarantaine)((global::java.util.List)listeTrier).get(k));
+							listeEvenementsQuarantaine[k] = new EvenementQuarantaine((EvenementQuarantaine)listeTrier.get(k));
 						}
 					}
 					archive[taille] = new Quarantaine(cause, date, numeroPlante_, listeEvenementsQuarantaine);
@@ -340,13 +340,13 @@ sealed class Fiche : java.lang.Object , java.lang.Comparable, global::System.ICo
 					int q;
 					for (q = 0; q < taille; q++)
 					{
-						((global::java.util.List)listeTrier).add(listeQuarantaine[q]);
+						listeTrier.add(listeQuarantaine[q]);
 					}
-					global::java.util.Collections.sort((global::java.util.List)listeTrier);
+					global::java.util.Collections.sort(listeTrier);
 					quarantaine_ = new Quarantaine[taille];
 					for (q = 0; q < taille; q++)
 					{
-						quarantaine_[q] = new Quarantaine((Quarantaine)((global::java.util.List)listeTrier).get(q));
+						quarantaine_[q] = new Quarantaine((Quarantaine)listeTrier.get(q));
 					}
 				}
 			}
@@ -910,13 +910,13 @@ sealed class Fiche : java.lang.Object , java.lang.Comparable, global::System.ICo
 						int k;
 						for (k = 0; k < tailleEvenement; k++)
 						{
-							((global::java.util.List)listeTrier).add(archiveEvenementsQuarantaine[k]);
+							listeTrier.add(archiveEvenementsQuarantaine[k]);
 						}
-						global::java.util.Collections.sort((global::java.util.List)listeTrier);
+						global::java.util.Collections.sort(listeTrier);
 						listeEvenementsQuarantaine = new EvenementQuarantaine[tailleEvenement];
 						for (k = 0; k < tailleEvenement; k++)
 						{
-							listeEvenementsQuarantaine[k] = new EvenementQuarantaine((EvenementQuarantaine)((global::java.util.List)listeTrier).get(k));
+							listeEvenementsQuarantaine[k] = new EvenementQuarantaine((EvenementQuarantaine)listeTrier.get(k));
 						}
 					}
 					archive[taille] = new Quarantaine(cause, date, numeroPlante_, listeEvenementsQuarantaine);
@@ -930,13 +930,13 @@ sealed class Fiche : java.lang.Object , java.lang.Comparable, global::System.ICo
 					int q;
 					for (q = 0; q < taille; q++)
 					{
-						((global::java.util.List)listeTrier).add(listeQuarantaine[q]);
+						listeTrier.add(listeQuarantaine[q]);
 					}
-					global::java.util.Collections.sort((global::java.util.List)listeTrier);
+					global::java.util.Collections.sort(listeTrier);
 					quarantaine_ = new Quarantaine[taille];
 					for (q = 0; q < taille; q++)
 					{
-						quarantaine_[q] = new Quarantaine((Quarantaine)((global::java.util.List)listeTrier).get(q));
+						quarantaine_[q] = new Quarantaine((Quarantaine)listeTrier.get(q));
 					}
 				}
 			}
@@ -1336,13 +1336,13 @@ sealed class Fiche : java.lang.Object , java.lang.Comparable, global::System.ICo
 			global::java.util.ArrayList listeTrier = new global::java.util.ArrayList();
 			for (int i = 0; i < historique_.Length; i++)
 			{
-				((global::java.util.List)listeTrier).add(historique_[i]);
+				listeTrier.add(historique_[i]);
 			}
-			global::java.util.Collections.sort((global::java.util.List)listeTrier);
+			global::java.util.Collections.sort(listeTrier);
 			historique_ = new EvenementsFiche[10];
 			for (int i = 0; i < 9; i++)
 			{
-				historique_[i] = new EvenementsFiche((EvenementsFiche)((global::java.util.List)listeTrier).get(i));
+				historique_[i] = new EvenementsFiche((EvenementsFiche)listeTrier.get(i));
 			}
 			historique_[9] = new EvenementsFiche(evenement);
 		}

@@ -96,7 +96,7 @@ internal sealed partial class WORDExporter : java.lang.Object
 				}
 				com.lowagie.text.Image instance = com.lowagie.text.Image.getInstance(new File(text).getAbsolutePath());
 				// scaleToFit keeps the image's own proportions inside the computed box.
-				instance.scaleToFit((float)width, (float)height);
+				instance.scaleToFit(width, height);
 				phrase.add(new Chunk(instance, 0f, 0f));
 			}
 			phrase.add(new Phrase("Mémo: \n", font));

@@ -114,7 +114,7 @@ internal sealed partial class WORDExporter : global::java.lang.Object
 					image = global::com.lowagie.text.Image.getInstance(file.getAbsolutePath());
 					// scaleToFit keeps proportions within the box computed above; the sizes read
 					// through ImageIcon are only used to build that box.
-					image.scaleToFit((float) width, (float) height);
+					image.scaleToFit(width, height);
 					phrase.add(new global::com.lowagie.text.Chunk(image, 0f, 0f));
 				}
 				phrase.add(new global::com.lowagie.text.Phrase("Mémo: \n", rtffont));

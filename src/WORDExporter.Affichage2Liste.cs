@@ -11,7 +11,7 @@ internal sealed partial class WORDExporter : java.lang.Object
 		{
 			sortie = new java.io.FileOutputStream(cheminFichier);
 			com.lowagie.text.Document document = new com.lowagie.text.Document();
-			com.lowagie.text.rtf.RtfWriter2.getInstance(document, (java.io.OutputStream) sortie);
+			com.lowagie.text.rtf.RtfWriter2.getInstance(document, sortie);
 			document.open();
 			for (int index = 0; index < fiches.Length; index++)
 			{
@@ -20,7 +20,7 @@ internal sealed partial class WORDExporter : java.lang.Object
 				// The first row is a header that spans both columns (setColspan(2)). The second
 				// row holds the photo and memo at 65% width, with details at 35%.
 				com.lowagie.text.Table table = new com.lowagie.text.Table(2);
-				((com.lowagie.text.Rectangle) table).setBorderWidth(0.0f);
+				table.setBorderWidth(0.0f);
 				table.setWidth(100.0f);
 				table.setPadding(10.0f);
 				table.setSpacing(0.0f);
@@ -30,8 +30,8 @@ internal sealed partial class WORDExporter : java.lang.Object
 				phrase.add(new com.lowagie.text.Phrase(fiche.getGenreUpperCase() + " ", police));
 				phrase.add(formaliserGrex(fiche.getEspece()));
 				com.lowagie.text.Cell cellule = new com.lowagie.text.Cell(new com.lowagie.text.Paragraph(phrase));
-				((com.lowagie.text.Rectangle) cellule).setBorderColor(new java.awt.Color(System.Convert.ToInt32("31", 16), System.Convert.ToInt32("62", 16), System.Convert.ToInt32("A6", 16)));
-				((com.lowagie.text.Rectangle) cellule).setBorderWidth(1.0f);
+				cellule.setBorderColor(new java.awt.Color(System.Convert.ToInt32("31", 16), System.Convert.ToInt32("62", 16), System.Convert.ToInt32("A6", 16)));
+				cellule.setBorderWidth(1.0f);
 				cellule.setColspan(2);
 				cellule.setVerticalAlignment(5);
 				cellule.setHorizontalAlignment(1);
@@ -53,17 +53,16 @@ internal sealed partial class WORDExporter : java.lang.Object
 					{
 						if (largeur > hauteur)
 						{
-							// Integer division happens before the cast, so the new height is
-							// truncated: 800x600 gives 600*320/800 = 240, and 1000x333 gives 106
-							// rather than 106.56.
-							hauteur = (new java.lang.Double((double) ((hauteur * 320) / largeur))).intValue();
+							// Integer division truncates the new height: 800x600 gives
+							// 600*320/800 = 240, and 1000x333 gives 106 rather than 106.56.
+							hauteur = hauteur * 320 / largeur;
 							largeur = 320;
 						}
 						else
 						{
 							if (largeur < hauteur)
 							{
-								largeur = (new java.lang.Double((double) ((largeur * 320) / hauteur))).intValue();
+								largeur = largeur * 320 / hauteur;
 								hauteur = 320;
 							}
 							else
@@ -75,7 +74,7 @@ internal sealed partial class WORDExporter : java.lang.Object
 					}
 					java.io.File fichierImage = new java.io.File(cheminImage);
 					com.lowagie.text.Image image = com.lowagie.text.Image.getInstance(fichierImage.getAbsolutePath());
-					image.scaleToFit((float) largeur, (float) hauteur);
+					image.scaleToFit(largeur, hauteur);
 					phrase.add(new com.lowagie.text.Chunk(image, 0.0f, 0.0f));
 				}
 				phrase.add(new com.lowagie.text.Phrase("Mémo: \n", police));
@@ -87,9 +86,9 @@ internal sealed partial class WORDExporter : java.lang.Object
 					phrase.add(WORDExporter.memo_);
 				}
 				cellule = new com.lowagie.text.Cell((com.lowagie.text.Element) phrase);
-				((com.lowagie.text.Rectangle) cellule).setBorderWidth(1.0f);
+				cellule.setBorderWidth(1.0f);
 				cellule.setHorizontalAlignment(3);
-				((com.lowagie.text.Rectangle) cellule).setBorderColor(new java.awt.Color(System.Convert.ToInt32("31", 16), System.Convert.ToInt32("62", 16), System.Convert.ToInt32("A6", 16)));
+				cellule.setBorderColor(new java.awt.Color(System.Convert.ToInt32("31", 16), System.Convert.ToInt32("62", 16), System.Convert.ToInt32("A6", 16)));
 				table.addCell(cellule);
 				phrase = new com.lowagie.text.Phrase("");
 				phrase.add(new com.lowagie.text.Phrase("Numéro: ", police));
@@ -158,9 +157,9 @@ internal sealed partial class WORDExporter : java.lang.Object
 				WORDExporter.setMemo(fiche.getMemoCulture() + "\n");
 				phrase.add(WORDExporter.memo_);
 				cellule = new com.lowagie.text.Cell(new com.lowagie.text.Paragraph(phrase));
-				((com.lowagie.text.Rectangle) cellule).setBorderColor(new java.awt.Color(System.Convert.ToInt32("31", 16), System.Convert.ToInt32("62", 16), System.Convert.ToInt32("A6", 16)));
+				cellule.setBorderColor(new java.awt.Color(System.Convert.ToInt32("31", 16), System.Convert.ToInt32("62", 16), System.Convert.ToInt32("A6", 16)));
 				cellule.setHorizontalAlignment(3);
-				((com.lowagie.text.Rectangle) cellule).setBorderWidth(1.0f);
+				cellule.setBorderWidth(1.0f);
 				table.addCell(cellule);
 				document.add(table);
 				// Settings are read again for every record, so a change made during the export can
@@ -178,7 +177,7 @@ internal sealed partial class WORDExporter : java.lang.Object
 						phrase = new com.lowagie.text.Phrase("\n\n\n");
 						document.add(phrase);
 						table = new com.lowagie.text.Table(2);
-						((com.lowagie.text.Rectangle) table).setBorderWidth(0.0f);
+						table.setBorderWidth(0.0f);
 						table.setWidth(100.0f);
 						table.setPadding(10.0f);
 						table.setSpacing(0.0f);
@@ -190,8 +189,8 @@ internal sealed partial class WORDExporter : java.lang.Object
 							phrase.add(new com.lowagie.text.Phrase("Évènements du " + evenements[indexEvenement].getDate() + ":\n", police));
 							phrase.add(new com.lowagie.text.Phrase(evenements[indexEvenement].getText(), policeNormale));
 							cellule = new com.lowagie.text.Cell(new com.lowagie.text.Paragraph(phrase));
-							((com.lowagie.text.Rectangle) cellule).setBorderColor(new java.awt.Color(System.Convert.ToInt32("31", 16), System.Convert.ToInt32("62", 16), System.Convert.ToInt32("A6", 16)));
-							((com.lowagie.text.Rectangle) cellule).setBorderWidth(1.0f);
+							cellule.setBorderColor(new java.awt.Color(System.Convert.ToInt32("31", 16), System.Convert.ToInt32("62", 16), System.Convert.ToInt32("A6", 16)));
+							cellule.setBorderWidth(1.0f);
 							table.addCell(cellule);
 							// colonne tracks the position within the current two-cell row and
 							// resets after each pair.
@@ -208,8 +207,8 @@ internal sealed partial class WORDExporter : java.lang.Object
 						{
 							phrase = new com.lowagie.text.Phrase("");
 							cellule = new com.lowagie.text.Cell(new com.lowagie.text.Paragraph(phrase));
-							((com.lowagie.text.Rectangle) cellule).setBorderColor(new java.awt.Color(System.Convert.ToInt32("31", 16), System.Convert.ToInt32("62", 16), System.Convert.ToInt32("A6", 16)));
-							((com.lowagie.text.Rectangle) cellule).setBorderWidth(1.0f);
+							cellule.setBorderColor(new java.awt.Color(System.Convert.ToInt32("31", 16), System.Convert.ToInt32("62", 16), System.Convert.ToInt32("A6", 16)));
+							cellule.setBorderWidth(1.0f);
 							table.addCell(cellule);
 						}
 						document.add(table);
@@ -221,7 +220,7 @@ internal sealed partial class WORDExporter : java.lang.Object
 			// The document is closed before the stream is flushed and closed, so iText finishes
 			// writing the RTF first.
 			document.close();
-			((java.io.OutputStream) sortie).flush();
+			(sortie).flush();
 			sortie.close();
 		}
 		catch (System.Exception)

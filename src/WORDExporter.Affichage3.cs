@@ -59,7 +59,7 @@ private static void affichage3(Fiche fiche, string chemin)
             }
             java.io.File fichier = new java.io.File(url);
             com.lowagie.text.Image img = com.lowagie.text.Image.getInstance(fichier.getAbsolutePath());
-            img.scaleToFit((float)width, (float)height);
+            img.scaleToFit(width, height);
             ph.add(new com.lowagie.text.Chunk(img, 0.0F, 0.0F));
             ph.add(new com.lowagie.text.Phrase("\n\n", monFont));
         }

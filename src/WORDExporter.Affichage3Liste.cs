@@ -17,13 +17,13 @@ using javax.swing;
             {
                 fileOutputStream = new FileOutputStream(chemin);
                 Document document = new Document();
-                com.lowagie.text.rtf.RtfWriter2.getInstance(document, (OutputStream) fileOutputStream);
+                com.lowagie.text.rtf.RtfWriter2.getInstance(document, fileOutputStream);
                 document.open();
                 for (int i = 0; i < fiches.Length; i++)
                 {
                     Fiche f = new Fiche(fiches[i]);
                     Table table = new Table(2);
-                    ((com.lowagie.text.Rectangle) table).setBorderWidth(0F);
+                    table.setBorderWidth(0F);
                     table.setWidth(100F);
                     table.setPadding(10F);
                     table.setSpacing(0F);
@@ -40,10 +40,10 @@ using javax.swing;
                     phrase.add(new Phrase(f.getGenreUpperCase() + " ", rtfFont));
                     phrase.add(formaliserGrex(f.getEspece()));
                     Cell cell = new Cell(new Paragraph(phrase));
-                    ((com.lowagie.text.Rectangle) cell).setBorderWidth(1F);
+                    cell.setBorderWidth(1F);
                     // The title spans both columns of the 70/30 table.
                     cell.setColspan(2);
-                    ((com.lowagie.text.Rectangle) cell).setBorderColor(new Color(Integer.parseInt("31", 16), Integer.parseInt("62", 16), Integer.parseInt("A6", 16)));
+                    cell.setBorderColor(new Color(Integer.parseInt("31", 16), Integer.parseInt("62", 16), Integer.parseInt("A6", 16)));
                     // Vertical alignment 5 is middle and horizontal alignment 1 is centre.
                     cell.setVerticalAlignment(5);
                     cell.setHorizontalAlignment(1);
@@ -66,15 +66,14 @@ using javax.swing;
                         {
                             if (num > num2)
                             {
-                                // Integer division happens before the Double conversion, so the
-                                // height is truncated. For example, 1000x600 becomes 600*320/1000
-                                // = 192, which gives 320x192.
-                                num2 = new Double((double) (num2 * 320 / num)).intValue();
+                                // Integer division truncates the height. For example, 1000x600
+                                // becomes 600*320/1000 = 192, which gives 320x192.
+                                num2 = num2 * 320 / num;
                                 num = 320;
                             }
                             else if (num < num2)
                             {
-                                num = new Double((double) (num * 320 / num2)).intValue();
+                                num = num * 320 / num2;
                                 num2 = 320;
                             }
                             else
@@ -98,7 +97,7 @@ using javax.swing;
                     // The photo row is added even without photos, as an empty borderless cell
                     // spanning both columns.
                     cell = new Cell(phrase);
-                    ((com.lowagie.text.Rectangle) cell).setBorderWidth(0F);
+                    cell.setBorderWidth(0F);
                     cell.setColspan(2);
                     cell.setVerticalAlignment(5);
                     cell.setHorizontalAlignment(1);
@@ -121,7 +120,7 @@ using javax.swing;
                     cell = new Cell(new Paragraph(phrase));
                     // Alignment 3 justifies the notes in the left 70% column.
                     cell.setHorizontalAlignment(3);
-                    ((com.lowagie.text.Rectangle) cell).setBorderWidth(0F);
+                    cell.setBorderWidth(0F);
                     table.addCell(cell);
                     phrase = new Phrase("");
                     phrase.add(new Phrase("Numéro: ", rtfFont));
@@ -191,8 +190,8 @@ using javax.swing;
                     phrase.add(new Phrase(f.getSubstrat() + "\n", rtfFont2));
                     // The details cell takes the right 30% column next to the notes.
                     cell = new Cell(new Paragraph(phrase));
-                    ((com.lowagie.text.Rectangle) cell).setBorderWidth(1F);
-                    ((com.lowagie.text.Rectangle) cell).setBorderColor(new Color(Integer.parseInt("31", 16), Integer.parseInt("62", 16), Integer.parseInt("A6", 16)));
+                    cell.setBorderWidth(1F);
+                    cell.setBorderColor(new Color(Integer.parseInt("31", 16), Integer.parseInt("62", 16), Integer.parseInt("A6", 16)));
                     table.addCell(cell);
                     document.add(table);
                     JDOMClient jdomclient = new JDOMClient();
@@ -210,7 +209,7 @@ using javax.swing;
                             Phrase phrase3 = new Phrase("\n\n\n");
                             document.add(phrase3);
                             table = new Table(2);
-                            ((com.lowagie.text.Rectangle) table).setBorderWidth(0F);
+                            table.setBorderWidth(0F);
                             table.setWidth(100F);
                             table.setPadding(10F);
                             table.setSpacing(0F);
@@ -227,8 +226,8 @@ using javax.swing;
                                 phrase3.add(new Phrase("Évènements du " + evenements[j].getDate() + ":\n", rtfFont));
                                 phrase3.add(new Phrase(evenements[j].getText(), rtfFont2));
                                 cell3 = new Cell(new Paragraph(phrase3));
-                                ((com.lowagie.text.Rectangle) cell3).setBorderColor(new Color(Integer.parseInt("31", 16), Integer.parseInt("62", 16), Integer.parseInt("A6", 16)));
-                                ((com.lowagie.text.Rectangle) cell3).setBorderWidth(1F);
+                                cell3.setBorderColor(new Color(Integer.parseInt("31", 16), Integer.parseInt("62", 16), Integer.parseInt("A6", 16)));
+                                cell3.setBorderWidth(1F);
                                 table.addCell(cell3);
                                 num3++;
                                 // num3 counts the cells placed in the current row of the
@@ -246,8 +245,8 @@ using javax.swing;
                             {
                                 phrase3 = new Phrase("");
                                 cell3 = new Cell(new Paragraph(phrase3));
-                                ((com.lowagie.text.Rectangle) cell3).setBorderColor(new Color(Integer.parseInt("31", 16), Integer.parseInt("62", 16), Integer.parseInt("A6", 16)));
-                                ((com.lowagie.text.Rectangle) cell3).setBorderWidth(1F);
+                                cell3.setBorderColor(new Color(Integer.parseInt("31", 16), Integer.parseInt("62", 16), Integer.parseInt("A6", 16)));
+                                cell3.setBorderWidth(1F);
                                 table.addCell(cell3);
                             }
 
@@ -264,7 +263,7 @@ using javax.swing;
                 // writer can emit its closing content first.
                 document.close();
                 fileOutputStream.flush();
-                ((OutputStream) fileOutputStream).close();
+                fileOutputStream.close();
             }
             catch (System.Exception)
             {

@@ -122,7 +122,7 @@ using javax.swing;
 						Image instance = Image.getInstance(file.getAbsolutePath());
 						// scaleToFit only shrinks within the computed box, so the photo keeps its
 						// proportions even after the rounding above.
-						instance.scaleToFit((float)num2, (float)num3);
+						instance.scaleToFit(num2, num3);
 						phrase.add(new Chunk(instance, 0f, 0f));
 					}
 					phrase.add(new Phrase("Mémo: \n", rtfFont));

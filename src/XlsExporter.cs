@@ -260,12 +260,12 @@ internal sealed class XlsExporter : Object
             // Each price is added here while copying, so prixTotal_ grows on every call; calling
             // creer twice on one instance would count the prices twice.
             this.prixTotal_ += this.formaterPrix(this.mesFiches_[num].getPrix());
-            ((java.util.List)arrayList).add(this.mesFiches_[num]);
+            arrayList.add(this.mesFiches_[num]);
             num++;
         }
         // The sort relies on Fiche being comparable; its natural order decides the name order.
-        java.util.Collections.sort((java.util.List)arrayList);
-        java.util.Iterator iterator = ((java.util.List)arrayList).iterator();
+        java.util.Collections.sort(arrayList);
+        java.util.Iterator iterator = arrayList.iterator();
         int taille = this.mesFiches_.Length;
         // The array is rebuilt at the same size and filled with copies in sorted order.
         this.mesFiches_ = new Fiche[taille];

@@ -9,16 +9,6 @@ namespace com.lowagie.text
     {
     }
 
-    /// <summary>
-    /// The border setters that Table and Cell share.
-    /// </summary>
-    public interface Rectangle
-    {
-        void setBorderWidth(float width);
-
-        void setBorderColor(java.awt.Color color);
-    }
-
     public static class Font
     {
         public const int NORMAL = Native.Font.NORMAL;
@@ -82,7 +72,7 @@ namespace com.lowagie.text
         public void scaleToFit(float width, float height) => image.ScaleToFit(width, height);
     }
 
-    public class Cell : Native.Cell, Element, Rectangle
+    public class Cell : Native.Cell, Element
     {
         public Cell(Element element) : base(element)
         {
@@ -99,15 +89,13 @@ namespace com.lowagie.text
         public void setHorizontalAlignment(int alignment) => HorizontalAlignment = alignment;
     }
 
-    public class Table : Native.Table, Element, Rectangle
+    public class Table : Native.Table, Element
     {
         public Table(int columns) : base(columns)
         {
         }
 
         public void setBorderWidth(float width) => BorderWidth = width;
-
-        public void setBorderColor(java.awt.Color color) => BorderColor = color.color;
 
         public void setWidth(float width) => Width = width;
 
