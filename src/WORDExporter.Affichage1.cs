@@ -30,25 +30,25 @@ internal sealed partial class WORDExporter : java.lang.Object
 			table.setWidths(new float[3] { 65f, 20f, 15f });
 			// Style 3 is bold plus italic in iText font flags; the colour components are hex 31,
 			// 62, A6, the same border colour used by every cell below.
-			RtfFont font = new RtfFont("Times New Roman", 18f, 3, new Color(Integer.parseInt("31", 16), Integer.parseInt("62", 16), Integer.parseInt("A6", 16)));
+			RtfFont font = new RtfFont("Times New Roman", 18f, Font.BOLDITALIC, new Color(0x31, 0x62, 0xA6));
 			Phrase phrase = new Phrase("");
 			phrase.add(new Phrase(fiche.getGenreUpperCase() + " ", font));
 			phrase.add(formaliserGrex(fiche.getEspece()));
 			Cell cell = new Cell(new Paragraph(phrase));
-			cell.setBorderColor(new Color(Integer.parseInt("31", 16), Integer.parseInt("62", 16), Integer.parseInt("A6", 16)));
+			cell.setBorderColor(new Color(0x31, 0x62, 0xA6));
 			cell.setBorderWidth(1f);
 			// Alignment 5 is vertical middle and 1 is horizontal centre in iText's element
 			// constants.
 			cell.setVerticalAlignment(5);
 			cell.setHorizontalAlignment(1);
 			table.addCell(cell);
-			font = new RtfFont("Times New Roman", 11f, 1, Color.black);
-			RtfFont valueFont = new RtfFont("Times New Roman", 11f, 0, Color.black);
+			font = new RtfFont("Times New Roman", 11f, Font.BOLD, Color.black);
+			RtfFont valueFont = new RtfFont("Times New Roman", 11f, Font.NORMAL, Color.black);
 			phrase = new Phrase("");
 			phrase.add(new Phrase("Arrivée: ", font));
 			phrase.add(new Phrase(fiche.getArrivee(), valueFont));
 			cell = new Cell(new Paragraph(phrase));
-			cell.setBorderColor(new Color(Integer.parseInt("31", 16), Integer.parseInt("62", 16), Integer.parseInt("A6", 16)));
+			cell.setBorderColor(new Color(0x31, 0x62, 0xA6));
 			cell.setBorderWidth(1f);
 			cell.setVerticalAlignment(5);
 			cell.setHorizontalAlignment(1);
@@ -57,7 +57,7 @@ internal sealed partial class WORDExporter : java.lang.Object
 			phrase.add(new Phrase("Numéro: ", font));
 			phrase.add(new Phrase(fiche.getNumero(), valueFont));
 			cell = new Cell(new Paragraph(phrase));
-			cell.setBorderColor(new Color(Integer.parseInt("31", 16), Integer.parseInt("62", 16), Integer.parseInt("A6", 16)));
+			cell.setBorderColor(new Color(0x31, 0x62, 0xA6));
 			cell.setBorderWidth(1f);
 			cell.setVerticalAlignment(5);
 			cell.setHorizontalAlignment(1);
@@ -111,7 +111,7 @@ internal sealed partial class WORDExporter : java.lang.Object
 			cell.setBorderWidth(1f);
 			// Horizontal alignment 3 is justified.
 			cell.setHorizontalAlignment(3);
-			cell.setBorderColor(new Color(Integer.parseInt("31", 16), Integer.parseInt("62", 16), Integer.parseInt("A6", 16)));
+			cell.setBorderColor(new Color(0x31, 0x62, 0xA6));
 			table.addCell(cell);
 			phrase = new Phrase("");
 			phrase.add(new Phrase("Fournisseur: ", font));
@@ -175,7 +175,7 @@ internal sealed partial class WORDExporter : java.lang.Object
 			// Spans the two right-hand columns so this cell completes the row begun by the photo
 			// cell.
 			cell.setColspan(2);
-			cell.setBorderColor(new Color(Integer.parseInt("31", 16), Integer.parseInt("62", 16), Integer.parseInt("A6", 16)));
+			cell.setBorderColor(new Color(0x31, 0x62, 0xA6));
 			cell.setHorizontalAlignment(3);
 			cell.setBorderWidth(1f);
 			table.addCell(cell);
@@ -206,7 +206,7 @@ internal sealed partial class WORDExporter : java.lang.Object
 						phrase.add(new Phrase("Évènements du " + evenements[i].getDate() + ":\n", font));
 						phrase.add(new Phrase(evenements[i].getText(), valueFont));
 						cell = new Cell(new Paragraph(phrase));
-						cell.setBorderColor(new Color(Integer.parseInt("31", 16), Integer.parseInt("62", 16), Integer.parseInt("A6", 16)));
+						cell.setBorderColor(new Color(0x31, 0x62, 0xA6));
 						cell.setBorderWidth(1f);
 						table.addCell(cell);
 						column++;
@@ -222,7 +222,7 @@ internal sealed partial class WORDExporter : java.lang.Object
 					{
 						phrase = new Phrase("");
 						cell = new Cell(new Paragraph(phrase));
-						cell.setBorderColor(new Color(Integer.parseInt("31", 16), Integer.parseInt("62", 16), Integer.parseInt("A6", 16)));
+						cell.setBorderColor(new Color(0x31, 0x62, 0xA6));
 						cell.setBorderWidth(1f);
 						table.addCell(cell);
 					}

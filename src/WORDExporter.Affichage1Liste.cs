@@ -45,25 +45,25 @@ internal sealed partial class WORDExporter : global::java.lang.Object
 				
 				// Style 3 makes the genus bold italic; the species follows as formatted by
 				// formaliserGrex.
-				global::com.lowagie.text.rtf.style.RtfFont rtffont = new global::com.lowagie.text.rtf.style.RtfFont("Times New Roman", 18f, 3, new global::java.awt.Color(global::java.lang.Integer.parseInt("31", 16), global::java.lang.Integer.parseInt("62", 16), global::java.lang.Integer.parseInt("A6", 16)));
+				global::com.lowagie.text.rtf.style.RtfFont rtffont = new global::com.lowagie.text.rtf.style.RtfFont("Times New Roman", 18f, global::com.lowagie.text.Font.BOLDITALIC, new global::java.awt.Color(0x31, 0x62, 0xA6));
 				phrase = new global::com.lowagie.text.Phrase("");
 				phrase.add(new global::com.lowagie.text.Phrase(fiche.getGenreUpperCase() + " ", rtffont));
 				phrase.add(global::WORDExporter.formaliserGrex(fiche.getEspece()));
 				cell = new global::com.lowagie.text.Cell(new global::com.lowagie.text.Paragraph(phrase));
-				cell.setBorderColor(new global::java.awt.Color(global::java.lang.Integer.parseInt("31", 16), global::java.lang.Integer.parseInt("62", 16), global::java.lang.Integer.parseInt("A6", 16)));
+				cell.setBorderColor(new global::java.awt.Color(0x31, 0x62, 0xA6));
 				cell.setBorderWidth(1f);
 				cell.setVerticalAlignment(5);
 				cell.setHorizontalAlignment(1);
 				table.addCell(cell);
 				
-				rtffont = new global::com.lowagie.text.rtf.style.RtfFont("Times New Roman", 11f, 1, global::java.awt.Color.black);
+				rtffont = new global::com.lowagie.text.rtf.style.RtfFont("Times New Roman", 11f, global::com.lowagie.text.Font.BOLD, global::java.awt.Color.black);
 				
-				global::com.lowagie.text.rtf.style.RtfFont rtffontNormal = new global::com.lowagie.text.rtf.style.RtfFont("Times New Roman", 11f, 0, global::java.awt.Color.black);
+				global::com.lowagie.text.rtf.style.RtfFont rtffontNormal = new global::com.lowagie.text.rtf.style.RtfFont("Times New Roman", 11f, global::com.lowagie.text.Font.NORMAL, global::java.awt.Color.black);
 				phrase = new global::com.lowagie.text.Phrase("");
 				phrase.add(new global::com.lowagie.text.Phrase("Arrivée: ", rtffont));
 				phrase.add(new global::com.lowagie.text.Phrase(fiche.getArrivee(), rtffontNormal));
 				cell = new global::com.lowagie.text.Cell(new global::com.lowagie.text.Paragraph(phrase));
-				cell.setBorderColor(new global::java.awt.Color(global::java.lang.Integer.parseInt("31", 16), global::java.lang.Integer.parseInt("62", 16), global::java.lang.Integer.parseInt("A6", 16)));
+				cell.setBorderColor(new global::java.awt.Color(0x31, 0x62, 0xA6));
 				cell.setBorderWidth(1f);
 				cell.setVerticalAlignment(5);
 				cell.setHorizontalAlignment(1);
@@ -72,7 +72,7 @@ internal sealed partial class WORDExporter : global::java.lang.Object
 				phrase.add(new global::com.lowagie.text.Phrase("Numéro: ", rtffont));
 				phrase.add(new global::com.lowagie.text.Phrase(fiche.getNumero(), rtffontNormal));
 				cell = new global::com.lowagie.text.Cell(new global::com.lowagie.text.Paragraph(phrase));
-				cell.setBorderColor(new global::java.awt.Color(global::java.lang.Integer.parseInt("31", 16), global::java.lang.Integer.parseInt("62", 16), global::java.lang.Integer.parseInt("A6", 16)));
+				cell.setBorderColor(new global::java.awt.Color(0x31, 0x62, 0xA6));
 				cell.setBorderWidth(1f);
 				cell.setVerticalAlignment(5);
 				cell.setHorizontalAlignment(1);
@@ -128,7 +128,7 @@ internal sealed partial class WORDExporter : global::java.lang.Object
 				cell = new global::com.lowagie.text.Cell(phrase);
 				cell.setBorderWidth(1f);
 				cell.setHorizontalAlignment(3);
-				cell.setBorderColor(new global::java.awt.Color(global::java.lang.Integer.parseInt("31", 16), global::java.lang.Integer.parseInt("62", 16), global::java.lang.Integer.parseInt("A6", 16)));
+				cell.setBorderColor(new global::java.awt.Color(0x31, 0x62, 0xA6));
 				table.addCell(cell);
 				phrase = new global::com.lowagie.text.Phrase("");
 				phrase.add(new global::com.lowagie.text.Phrase("Fournisseur: ", rtffont));
@@ -180,7 +180,7 @@ internal sealed partial class WORDExporter : global::java.lang.Object
 				phrase.add(global::WORDExporter.memo_);
 				cell = new global::com.lowagie.text.Cell(new global::com.lowagie.text.Paragraph(phrase));
 				cell.setColspan(2);
-				cell.setBorderColor(new global::java.awt.Color(global::java.lang.Integer.parseInt("31", 16), global::java.lang.Integer.parseInt("62", 16), global::java.lang.Integer.parseInt("A6", 16)));
+				cell.setBorderColor(new global::java.awt.Color(0x31, 0x62, 0xA6));
 				cell.setHorizontalAlignment(3);
 				cell.setBorderWidth(1f);
 				table.addCell(cell);
@@ -212,7 +212,7 @@ internal sealed partial class WORDExporter : global::java.lang.Object
 							phrase.add(new global::com.lowagie.text.Phrase("Évènements du " + aevenementsfiche[index].getDate() + ":\n", rtffont));
 							phrase.add(new global::com.lowagie.text.Phrase(aevenementsfiche[index].getText(), rtffontNormal));
 							cell = new global::com.lowagie.text.Cell(new global::com.lowagie.text.Paragraph(phrase));
-							cell.setBorderColor(new global::java.awt.Color(global::java.lang.Integer.parseInt("31", 16), global::java.lang.Integer.parseInt("62", 16), global::java.lang.Integer.parseInt("A6", 16)));
+							cell.setBorderColor(new global::java.awt.Color(0x31, 0x62, 0xA6));
 							cell.setBorderWidth(1f);
 							table.addCell(cell);
 							k++;
@@ -225,7 +225,7 @@ internal sealed partial class WORDExporter : global::java.lang.Object
 						{
 							phrase = new global::com.lowagie.text.Phrase("");
 							cell = new global::com.lowagie.text.Cell(new global::com.lowagie.text.Paragraph(phrase));
-							cell.setBorderColor(new global::java.awt.Color(global::java.lang.Integer.parseInt("31", 16), global::java.lang.Integer.parseInt("62", 16), global::java.lang.Integer.parseInt("A6", 16)));
+							cell.setBorderColor(new global::java.awt.Color(0x31, 0x62, 0xA6));
 							cell.setBorderWidth(1f);
 							table.addCell(cell);
 						}

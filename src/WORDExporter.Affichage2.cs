@@ -19,13 +19,13 @@ internal sealed partial class WORDExporter : java.lang.Object
 			// These are relative widths: the photo and memo column takes 65% and the details
 			// column takes 35%.
 			table.setWidths(new float[] { 65f, 35f });
-			com.lowagie.text.rtf.style.RtfFont rtfFont = new com.lowagie.text.rtf.style.RtfFont("Times New Roman", 18f, 3, new java.awt.Color(java.lang.Integer.parseInt("31", 16), java.lang.Integer.parseInt("62", 16), java.lang.Integer.parseInt("A6", 16)));
+			com.lowagie.text.rtf.style.RtfFont rtfFont = new com.lowagie.text.rtf.style.RtfFont("Times New Roman", 18f, com.lowagie.text.Font.BOLDITALIC, new java.awt.Color(0x31, 0x62, 0xA6));
 			com.lowagie.text.Phrase phrase = new com.lowagie.text.Phrase("");
 			// The genus is written in the title font, followed by the formatted species or grex.
 			phrase.add(new com.lowagie.text.Phrase(fiche.getGenreUpperCase() + " ", rtfFont));
 			phrase.add(formaliserGrex(fiche.getEspece()));
 			com.lowagie.text.Cell cell = new com.lowagie.text.Cell(new com.lowagie.text.Paragraph(phrase));
-			cell.setBorderColor(new java.awt.Color(java.lang.Integer.parseInt("31", 16), java.lang.Integer.parseInt("62", 16), java.lang.Integer.parseInt("A6", 16)));
+			cell.setBorderColor(new java.awt.Color(0x31, 0x62, 0xA6));
 			cell.setBorderWidth(1f);
 			// The title cell spans both columns and takes a full row above the photo and detail
 			// cells.
@@ -33,8 +33,8 @@ internal sealed partial class WORDExporter : java.lang.Object
 			cell.setVerticalAlignment(5);
 			cell.setHorizontalAlignment(1);
 			table.addCell(cell);
-			rtfFont = new com.lowagie.text.rtf.style.RtfFont("Times New Roman", 11f, 1, java.awt.Color.black);
-			com.lowagie.text.rtf.style.RtfFont rtfFont2 = new com.lowagie.text.rtf.style.RtfFont("Times New Roman", 11f, 0, java.awt.Color.black);
+			rtfFont = new com.lowagie.text.rtf.style.RtfFont("Times New Roman", 11f, com.lowagie.text.Font.BOLD, java.awt.Color.black);
+			com.lowagie.text.rtf.style.RtfFont rtfFont2 = new com.lowagie.text.rtf.style.RtfFont("Times New Roman", 11f, com.lowagie.text.Font.NORMAL, java.awt.Color.black);
 			phrase = new com.lowagie.text.Phrase("");
 			Photos[] photos = fiche.getPhotos();
 			if (photos != null)
@@ -84,7 +84,7 @@ internal sealed partial class WORDExporter : java.lang.Object
 			cell = new com.lowagie.text.Cell(phrase);
 			cell.setBorderWidth(1f);
 			cell.setHorizontalAlignment(3);
-			cell.setBorderColor(new java.awt.Color(java.lang.Integer.parseInt("31", 16), java.lang.Integer.parseInt("62", 16), java.lang.Integer.parseInt("A6", 16)));
+			cell.setBorderColor(new java.awt.Color(0x31, 0x62, 0xA6));
 			table.addCell(cell);
 			phrase = new com.lowagie.text.Phrase("");
 			phrase.add(new com.lowagie.text.Phrase("Numéro: ", rtfFont));
@@ -149,7 +149,7 @@ internal sealed partial class WORDExporter : java.lang.Object
 			setMemo(fiche.getMemoCulture() + "\n");
 			phrase.add(memo_);
 			cell = new com.lowagie.text.Cell(new com.lowagie.text.Paragraph(phrase));
-			cell.setBorderColor(new java.awt.Color(java.lang.Integer.parseInt("31", 16), java.lang.Integer.parseInt("62", 16), java.lang.Integer.parseInt("A6", 16)));
+			cell.setBorderColor(new java.awt.Color(0x31, 0x62, 0xA6));
 			cell.setHorizontalAlignment(3);
 			cell.setBorderWidth(1f);
 			table.addCell(cell);
@@ -181,7 +181,7 @@ internal sealed partial class WORDExporter : java.lang.Object
 						phrase.add(new com.lowagie.text.Phrase("Évènements du " + evenements[i].getDate() + ":\n", rtfFont));
 						phrase.add(new com.lowagie.text.Phrase(evenements[i].getText(), rtfFont2));
 						cell = new com.lowagie.text.Cell(new com.lowagie.text.Paragraph(phrase));
-						cell.setBorderColor(new java.awt.Color(java.lang.Integer.parseInt("31", 16), java.lang.Integer.parseInt("62", 16), java.lang.Integer.parseInt("A6", 16)));
+						cell.setBorderColor(new java.awt.Color(0x31, 0x62, 0xA6));
 						cell.setBorderWidth(1f);
 						table.addCell(cell);
 						column++;
@@ -196,7 +196,7 @@ internal sealed partial class WORDExporter : java.lang.Object
 					{
 						phrase = new com.lowagie.text.Phrase("");
 						cell = new com.lowagie.text.Cell(new com.lowagie.text.Paragraph(phrase));
-						cell.setBorderColor(new java.awt.Color(java.lang.Integer.parseInt("31", 16), java.lang.Integer.parseInt("62", 16), java.lang.Integer.parseInt("A6", 16)));
+						cell.setBorderColor(new java.awt.Color(0x31, 0x62, 0xA6));
 						cell.setBorderWidth(1f);
 						table.addCell(cell);
 					}

@@ -25,19 +25,19 @@ internal sealed partial class WORDExporter : java.lang.Object
 				table.setPadding(10.0f);
 				table.setSpacing(0.0f);
 				table.setWidths(new float[]{65.0f, 35.0f});
-				com.lowagie.text.rtf.style.RtfFont police = new com.lowagie.text.rtf.style.RtfFont("Times New Roman", (float) 18.0, 0x03, new java.awt.Color(System.Convert.ToInt32("31", 16), System.Convert.ToInt32("62", 16), System.Convert.ToInt32("A6", 16)));
+				com.lowagie.text.rtf.style.RtfFont police = new com.lowagie.text.rtf.style.RtfFont("Times New Roman", 18f, com.lowagie.text.Font.BOLDITALIC, new java.awt.Color(0x31, 0x62, 0xA6));
 				com.lowagie.text.Phrase phrase = new com.lowagie.text.Phrase("");
 				phrase.add(new com.lowagie.text.Phrase(fiche.getGenreUpperCase() + " ", police));
 				phrase.add(formaliserGrex(fiche.getEspece()));
 				com.lowagie.text.Cell cellule = new com.lowagie.text.Cell(new com.lowagie.text.Paragraph(phrase));
-				cellule.setBorderColor(new java.awt.Color(System.Convert.ToInt32("31", 16), System.Convert.ToInt32("62", 16), System.Convert.ToInt32("A6", 16)));
+				cellule.setBorderColor(new java.awt.Color(0x31, 0x62, 0xA6));
 				cellule.setBorderWidth(1.0f);
 				cellule.setColspan(2);
 				cellule.setVerticalAlignment(5);
 				cellule.setHorizontalAlignment(1);
 				table.addCell(cellule);
-				police = new com.lowagie.text.rtf.style.RtfFont("Times New Roman", (float) 11.0, 0x1, java.awt.Color.black);
-				com.lowagie.text.rtf.style.RtfFont policeNormale = new com.lowagie.text.rtf.style.RtfFont("Times New Roman", (float) 11.0, 0, java.awt.Color.black);
+				police = new com.lowagie.text.rtf.style.RtfFont("Times New Roman", 11f, com.lowagie.text.Font.BOLD, java.awt.Color.black);
+				com.lowagie.text.rtf.style.RtfFont policeNormale = new com.lowagie.text.rtf.style.RtfFont("Times New Roman", 11f, com.lowagie.text.Font.NORMAL, java.awt.Color.black);
 				phrase = new com.lowagie.text.Phrase("");
 				Photos[] photos = fiche.getPhotos();
 				if (photos != null && WORDExporter.imageCourante_ < photos.Length)
@@ -88,7 +88,7 @@ internal sealed partial class WORDExporter : java.lang.Object
 				cellule = new com.lowagie.text.Cell((com.lowagie.text.Element) phrase);
 				cellule.setBorderWidth(1.0f);
 				cellule.setHorizontalAlignment(3);
-				cellule.setBorderColor(new java.awt.Color(System.Convert.ToInt32("31", 16), System.Convert.ToInt32("62", 16), System.Convert.ToInt32("A6", 16)));
+				cellule.setBorderColor(new java.awt.Color(0x31, 0x62, 0xA6));
 				table.addCell(cellule);
 				phrase = new com.lowagie.text.Phrase("");
 				phrase.add(new com.lowagie.text.Phrase("Numéro: ", police));
@@ -157,7 +157,7 @@ internal sealed partial class WORDExporter : java.lang.Object
 				WORDExporter.setMemo(fiche.getMemoCulture() + "\n");
 				phrase.add(WORDExporter.memo_);
 				cellule = new com.lowagie.text.Cell(new com.lowagie.text.Paragraph(phrase));
-				cellule.setBorderColor(new java.awt.Color(System.Convert.ToInt32("31", 16), System.Convert.ToInt32("62", 16), System.Convert.ToInt32("A6", 16)));
+				cellule.setBorderColor(new java.awt.Color(0x31, 0x62, 0xA6));
 				cellule.setHorizontalAlignment(3);
 				cellule.setBorderWidth(1.0f);
 				table.addCell(cellule);
@@ -189,7 +189,7 @@ internal sealed partial class WORDExporter : java.lang.Object
 							phrase.add(new com.lowagie.text.Phrase("Évènements du " + evenements[indexEvenement].getDate() + ":\n", police));
 							phrase.add(new com.lowagie.text.Phrase(evenements[indexEvenement].getText(), policeNormale));
 							cellule = new com.lowagie.text.Cell(new com.lowagie.text.Paragraph(phrase));
-							cellule.setBorderColor(new java.awt.Color(System.Convert.ToInt32("31", 16), System.Convert.ToInt32("62", 16), System.Convert.ToInt32("A6", 16)));
+							cellule.setBorderColor(new java.awt.Color(0x31, 0x62, 0xA6));
 							cellule.setBorderWidth(1.0f);
 							table.addCell(cellule);
 							// colonne tracks the position within the current two-cell row and
@@ -207,7 +207,7 @@ internal sealed partial class WORDExporter : java.lang.Object
 						{
 							phrase = new com.lowagie.text.Phrase("");
 							cellule = new com.lowagie.text.Cell(new com.lowagie.text.Paragraph(phrase));
-							cellule.setBorderColor(new java.awt.Color(System.Convert.ToInt32("31", 16), System.Convert.ToInt32("62", 16), System.Convert.ToInt32("A6", 16)));
+							cellule.setBorderColor(new java.awt.Color(0x31, 0x62, 0xA6));
 							cellule.setBorderWidth(1.0f);
 							table.addCell(cellule);
 						}

@@ -18,19 +18,19 @@ private static void affichage3(Fiche fiche, string chemin)
         nombres[0] = 70.0F;
         nombres[1] = 30.0F;
         grille.setWidths(nombres);
-        com.lowagie.text.rtf.style.RtfFont monFont = new com.lowagie.text.rtf.style.RtfFont("Times New Roman", 18.0F, 3, new java.awt.Color(int.Parse("31", global::System.Globalization.NumberStyles.HexNumber), int.Parse("62", global::System.Globalization.NumberStyles.HexNumber), int.Parse("A6", global::System.Globalization.NumberStyles.HexNumber)));
+        com.lowagie.text.rtf.style.RtfFont monFont = new com.lowagie.text.rtf.style.RtfFont("Times New Roman", 18.0F, com.lowagie.text.Font.BOLDITALIC, new java.awt.Color(0x31, 0x62, 0xA6));
         com.lowagie.text.Phrase ph = new com.lowagie.text.Phrase("");
         ph.add(new com.lowagie.text.Phrase(fiche.getGenreUpperCase() + " ", monFont));
         ph.add(formaliserGrex(fiche.getEspece()));
         com.lowagie.text.Cell cel = new com.lowagie.text.Cell(new com.lowagie.text.Paragraph(ph));
         cel.setBorderWidth(1.0F);
         cel.setColspan(2);
-        cel.setBorderColor(new java.awt.Color(int.Parse("31", global::System.Globalization.NumberStyles.HexNumber), int.Parse("62", global::System.Globalization.NumberStyles.HexNumber), int.Parse("A6", global::System.Globalization.NumberStyles.HexNumber)));
+        cel.setBorderColor(new java.awt.Color(0x31, 0x62, 0xA6));
         cel.setVerticalAlignment(5);
         cel.setHorizontalAlignment(1);
         grille.addCell(cel);
-        monFont = new com.lowagie.text.rtf.style.RtfFont("Times New Roman", 11.0F, 1, java.awt.Color.black);
-        com.lowagie.text.rtf.style.RtfFont monFont2 = new com.lowagie.text.rtf.style.RtfFont("Times New Roman", 11.0F, 0, java.awt.Color.black);
+        monFont = new com.lowagie.text.rtf.style.RtfFont("Times New Roman", 11.0F, com.lowagie.text.Font.BOLD, java.awt.Color.black);
+        com.lowagie.text.rtf.style.RtfFont monFont2 = new com.lowagie.text.rtf.style.RtfFont("Times New Roman", 11.0F, com.lowagie.text.Font.NORMAL, java.awt.Color.black);
         ph = new com.lowagie.text.Phrase("");
         Photos[] photos = fiche.getPhotos();
         if (photos != null)
@@ -139,7 +139,7 @@ private static void affichage3(Fiche fiche, string chemin)
         ph.add(new com.lowagie.text.Phrase(fiche.getSubstrat() + "\n", monFont2));
         cel = new com.lowagie.text.Cell(new com.lowagie.text.Paragraph(ph));
         cel.setBorderWidth(1.0F);
-        cel.setBorderColor(new java.awt.Color(int.Parse("31", global::System.Globalization.NumberStyles.HexNumber), int.Parse("62", global::System.Globalization.NumberStyles.HexNumber), int.Parse("A6", global::System.Globalization.NumberStyles.HexNumber)));
+        cel.setBorderColor(new java.awt.Color(0x31, 0x62, 0xA6));
         grille.addCell(cel);
         doc.add(grille);
         JDOMClient cl = new JDOMClient();
@@ -167,7 +167,7 @@ private static void affichage3(Fiche fiche, string chemin)
                     ph.add(new com.lowagie.text.Phrase("Évènements du " + evenementsFiches[i].getDate() + ":\n", monFont));
                     ph.add(new com.lowagie.text.Phrase(evenementsFiches[i].getText(), monFont2));
                     cel = new com.lowagie.text.Cell(new com.lowagie.text.Paragraph(ph));
-                    cel.setBorderColor(new java.awt.Color(int.Parse("31", global::System.Globalization.NumberStyles.HexNumber), int.Parse("62", global::System.Globalization.NumberStyles.HexNumber), int.Parse("A6", global::System.Globalization.NumberStyles.HexNumber)));
+                    cel.setBorderColor(new java.awt.Color(0x31, 0x62, 0xA6));
                     cel.setBorderWidth(1.0F);
                     grille.addCell(cel);
                     compteur++;
@@ -180,7 +180,7 @@ private static void affichage3(Fiche fiche, string chemin)
                 {
                     ph = new com.lowagie.text.Phrase("");
                     cel = new com.lowagie.text.Cell(new com.lowagie.text.Paragraph(ph));
-                    cel.setBorderColor(new java.awt.Color(int.Parse("31", global::System.Globalization.NumberStyles.HexNumber), int.Parse("62", global::System.Globalization.NumberStyles.HexNumber), int.Parse("A6", global::System.Globalization.NumberStyles.HexNumber)));
+                    cel.setBorderColor(new java.awt.Color(0x31, 0x62, 0xA6));
                     cel.setBorderWidth(1.0F);
                     grille.addCell(cel);
                 }

@@ -35,7 +35,7 @@ using javax.swing;
                     // Style 3 combines bold (1) and italic (2). The colour is RGB 0x31, 0x62,
                     // 0xA6, which is 49, 98, 166. The same colour is used for the title border,
                     // the details border and the event cells.
-                    RtfFont rtfFont = new RtfFont("Times New Roman", 18F, 3, new Color(Integer.parseInt("31", 16), Integer.parseInt("62", 16), Integer.parseInt("A6", 16)));
+                    RtfFont rtfFont = new RtfFont("Times New Roman", 18F, Font.BOLDITALIC, new Color(0x31, 0x62, 0xA6));
                     Phrase phrase = new Phrase("");
                     phrase.add(new Phrase(f.getGenreUpperCase() + " ", rtfFont));
                     phrase.add(formaliserGrex(f.getEspece()));
@@ -43,13 +43,13 @@ using javax.swing;
                     cell.setBorderWidth(1F);
                     // The title spans both columns of the 70/30 table.
                     cell.setColspan(2);
-                    cell.setBorderColor(new Color(Integer.parseInt("31", 16), Integer.parseInt("62", 16), Integer.parseInt("A6", 16)));
+                    cell.setBorderColor(new Color(0x31, 0x62, 0xA6));
                     // Vertical alignment 5 is middle and horizontal alignment 1 is centre.
                     cell.setVerticalAlignment(5);
                     cell.setHorizontalAlignment(1);
                     table.addCell(cell);
-                    rtfFont = new RtfFont("Times New Roman", 11F, 1, Color.black);
-                    RtfFont rtfFont2 = new RtfFont("Times New Roman", 11F, 0, Color.black);
+                    rtfFont = new RtfFont("Times New Roman", 11F, Font.BOLD, Color.black);
+                    RtfFont rtfFont2 = new RtfFont("Times New Roman", 11F, Font.NORMAL, Color.black);
                     phrase = new Phrase("");
                     Photos[] photos = f.getPhotos();
                     if (photos != null && WORDExporter.imageCourante_ < photos.Length)
@@ -191,7 +191,7 @@ using javax.swing;
                     // The details cell takes the right 30% column next to the notes.
                     cell = new Cell(new Paragraph(phrase));
                     cell.setBorderWidth(1F);
-                    cell.setBorderColor(new Color(Integer.parseInt("31", 16), Integer.parseInt("62", 16), Integer.parseInt("A6", 16)));
+                    cell.setBorderColor(new Color(0x31, 0x62, 0xA6));
                     table.addCell(cell);
                     document.add(table);
                     JDOMClient jdomclient = new JDOMClient();
@@ -226,7 +226,7 @@ using javax.swing;
                                 phrase3.add(new Phrase("Évènements du " + evenements[j].getDate() + ":\n", rtfFont));
                                 phrase3.add(new Phrase(evenements[j].getText(), rtfFont2));
                                 cell3 = new Cell(new Paragraph(phrase3));
-                                cell3.setBorderColor(new Color(Integer.parseInt("31", 16), Integer.parseInt("62", 16), Integer.parseInt("A6", 16)));
+                                cell3.setBorderColor(new Color(0x31, 0x62, 0xA6));
                                 cell3.setBorderWidth(1F);
                                 table.addCell(cell3);
                                 num3++;
@@ -245,7 +245,7 @@ using javax.swing;
                             {
                                 phrase3 = new Phrase("");
                                 cell3 = new Cell(new Paragraph(phrase3));
-                                cell3.setBorderColor(new Color(Integer.parseInt("31", 16), Integer.parseInt("62", 16), Integer.parseInt("A6", 16)));
+                                cell3.setBorderColor(new Color(0x31, 0x62, 0xA6));
                                 cell3.setBorderWidth(1F);
                                 table.addCell(cell3);
                             }

@@ -24,7 +24,7 @@ internal sealed partial class WORDExporter
             document.open();
 
             com.lowagie.text.Table table;
-            com.lowagie.text.rtf.style.RtfFont rtfFontBoldUnderline = new com.lowagie.text.rtf.style.RtfFont(@"Times New Roman", 18f, 3, new java.awt.Color(System.Int32.Parse(@"31", System.Globalization.NumberStyles.HexNumber), System.Int32.Parse(@"62", System.Globalization.NumberStyles.HexNumber), System.Int32.Parse(@"A6", System.Globalization.NumberStyles.HexNumber)));
+            com.lowagie.text.rtf.style.RtfFont rtfFontBoldUnderline = new com.lowagie.text.rtf.style.RtfFont(@"Times New Roman", 18f, com.lowagie.text.Font.BOLDITALIC, new java.awt.Color(0x31, 0x62, 0xA6));
             // The record's cells must fill exactly three columns per row. Row one holds the name,
             // arrival and number cells. Row two holds the photo cell plus the characteristics cell
             // spanning two columns.
@@ -61,8 +61,8 @@ internal sealed partial class WORDExporter
 
             // From here the variable holds the 11 pt label font. Every later label, including the
             // event dates, uses this font, not the 18 pt heading font.
-            rtfFontBoldUnderline = new com.lowagie.text.rtf.style.RtfFont(@"Times New Roman", 11f, 1, java.awt.Color.black);
-            com.lowagie.text.rtf.style.RtfFont rtfFontPlain = new com.lowagie.text.rtf.style.RtfFont(@"Times New Roman", 11f, 0, java.awt.Color.black);
+            rtfFontBoldUnderline = new com.lowagie.text.rtf.style.RtfFont(@"Times New Roman", 11f, com.lowagie.text.Font.BOLD, java.awt.Color.black);
+            com.lowagie.text.rtf.style.RtfFont rtfFontPlain = new com.lowagie.text.rtf.style.RtfFont(@"Times New Roman", 11f, com.lowagie.text.Font.NORMAL, java.awt.Color.black);
 
             com.lowagie.text.Phrase departPhrase = new com.lowagie.text.Phrase("");
 
@@ -352,7 +352,7 @@ internal sealed partial class WORDExporter
                         com.lowagie.text.Cell evenementsCell = new com.lowagie.text.Cell(new com.lowagie.text.Paragraph(evenementsPhrase));
 
 
-                        evenementsCell.setBorderColor(new java.awt.Color(System.Int32.Parse(@"31", System.Globalization.NumberStyles.HexNumber), System.Int32.Parse(@"62", System.Globalization.NumberStyles.HexNumber), System.Int32.Parse(@"A6", System.Globalization.NumberStyles.HexNumber)));
+                        evenementsCell.setBorderColor(new java.awt.Color(0x31, 0x62, 0xA6));
 
                         evenementsCell.setBorderWidth(1);
 
@@ -379,7 +379,7 @@ internal sealed partial class WORDExporter
                         com.lowagie.text.Cell evenementsCell = new com.lowagie.text.Cell(new com.lowagie.text.Paragraph(evenementsPhrase));
 
 
-                        evenementsCell.setBorderColor(new java.awt.Color(System.Int32.Parse(@"31", System.Globalization.NumberStyles.HexNumber), System.Int32.Parse(@"62", System.Globalization.NumberStyles.HexNumber), System.Int32.Parse(@"A6", System.Globalization.NumberStyles.HexNumber)));
+                        evenementsCell.setBorderColor(new java.awt.Color(0x31, 0x62, 0xA6));
 
                         evenementsCell.setBorderWidth(1);
 

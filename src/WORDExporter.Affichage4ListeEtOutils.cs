@@ -57,7 +57,7 @@ using javax.swing;
 					});
 					// The title colour is built from hex parts. The same colour is used for the
 					// event cell borders.
-					com.lowagie.text.rtf.style.RtfFont rtfFont = new com.lowagie.text.rtf.style.RtfFont("Times New Roman", 18f, 3, new java.awt.Color(java.lang.Integer.parseInt("31", 16), java.lang.Integer.parseInt("62", 16), java.lang.Integer.parseInt("A6", 16)));
+					com.lowagie.text.rtf.style.RtfFont rtfFont = new com.lowagie.text.rtf.style.RtfFont("Times New Roman", 18f, Font.BOLDITALIC, new java.awt.Color(0x31, 0x62, 0xA6));
 					Phrase phrase = new Phrase("");
 					phrase.add(new Phrase(new java.lang.StringBuilder().append(fiche.getGenreUpperCase()).append(" ").toString(), rtfFont));
 					phrase.add(formaliserGrex(fiche.getEspece()));
@@ -66,8 +66,8 @@ using javax.swing;
 					cell.setVerticalAlignment(5);
 					cell.setHorizontalAlignment(1);
 					table.addCell(cell);
-					rtfFont = new com.lowagie.text.rtf.style.RtfFont("Times New Roman", 11f, 1, java.awt.Color.black);
-					com.lowagie.text.rtf.style.RtfFont rtfFont2 = new com.lowagie.text.rtf.style.RtfFont("Times New Roman", 11f, 0, java.awt.Color.black);
+					rtfFont = new com.lowagie.text.rtf.style.RtfFont("Times New Roman", 11f, Font.BOLD, java.awt.Color.black);
+					com.lowagie.text.rtf.style.RtfFont rtfFont2 = new com.lowagie.text.rtf.style.RtfFont("Times New Roman", 11f, Font.NORMAL, java.awt.Color.black);
 					phrase = new Phrase("");
 					phrase.add(new Phrase("Arrivée: ", rtfFont));
 					phrase.add(new Phrase(fiche.getArrivee(), rtfFont2));
@@ -234,7 +234,7 @@ using javax.swing;
 								phrase.add(new Phrase(new java.lang.StringBuilder().append("Évènements du ").append(array2[num7].getDate()).append(":\n").toString(), rtfFont));
 								phrase.add(new Phrase(array2[num7].getText(), rtfFont2));
 								cell = new com.lowagie.text.Cell(new com.lowagie.text.Paragraph(phrase));
-								cell.setBorderColor(new java.awt.Color(java.lang.Integer.parseInt("31", 16), java.lang.Integer.parseInt("62", 16), java.lang.Integer.parseInt("A6", 16)));
+								cell.setBorderColor(new java.awt.Color(0x31, 0x62, 0xA6));
 								cell.setBorderWidth(1f);
 								table.addCell(cell);
 								num6++;
@@ -249,7 +249,7 @@ using javax.swing;
 							{
 								phrase = new Phrase("");
 								cell = new com.lowagie.text.Cell(new com.lowagie.text.Paragraph(phrase));
-								cell.setBorderColor(new java.awt.Color(java.lang.Integer.parseInt("31", 16), java.lang.Integer.parseInt("62", 16), java.lang.Integer.parseInt("A6", 16)));
+								cell.setBorderColor(new java.awt.Color(0x31, 0x62, 0xA6));
 								cell.setBorderWidth(1f);
 								table.addCell(cell);
 							}
