@@ -105,8 +105,7 @@ sealed class Fiche : java.lang.Object , java.lang.Comparable, global::System.ICo
 	/// </summary>
 	public int compareTo(Fiche autre)
 	{
-		string n1 = getNom();
-		return global::java.lang.String.CASE_INSENSITIVE_ORDER.compare(n1, autre.getNom());
+		return global::java.lang.String.CASE_INSENSITIVE_ORDER.compare(getNom(), autre.getNom());
 	}
 
 	/// <summary>
@@ -1199,20 +1198,17 @@ sealed class Fiche : java.lang.Object , java.lang.Comparable, global::System.ICo
 	/// </summary>
 	public string getJour()
 	{
-		string jour = "" + dateAchat_[0] + dateAchat_[1];
-		return jour;
+		return "" + dateAchat_[0] + dateAchat_[1];
 	}
 
 	public string getMois()
 	{
-		string mois = "" + dateAchat_[3] + dateAchat_[4];
-		return mois;
+		return "" + dateAchat_[3] + dateAchat_[4];
 	}
 
 	public string getAnnee()
 	{
-		string annee = "" + dateAchat_[6] + dateAchat_[7] + dateAchat_[8] + dateAchat_[9];
-		return annee;
+		return "" + dateAchat_[6] + dateAchat_[7] + dateAchat_[8] + dateAchat_[9];
 	}
 
 	/// <summary>
@@ -1227,7 +1223,7 @@ sealed class Fiche : java.lang.Object , java.lang.Comparable, global::System.ICo
 		string tmp = "" + gr[0];
 		// Only ASCII capitals count. An accented or lowercase first letter falls through to the
 		// italic formatting below.
-		for (int i = 0; i < 26; i++)
+		for (int i = 0; i < CAPITALLETTERS.Length; i++)
 		{
 			if (CAPITALLETTERS[i].Equals(tmp))
 			{

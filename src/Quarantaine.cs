@@ -89,21 +89,18 @@
         public string getMois() {
             // Reads characters 3 and 4, so "07/03/2021" gives "03"; a date shorter than five
             // characters throws here.
-            string mois = new global::java.lang.StringBuilder().append("").append(global::java.lang.String.instancehelper_charAt(date_, 3)).append(global::java.lang.String.instancehelper_charAt(date_, 4)).toString();
-            return mois;
+            return new global::java.lang.StringBuilder().append("").append(global::java.lang.String.instancehelper_charAt(date_, 3)).append(global::java.lang.String.instancehelper_charAt(date_, 4)).toString();
         }
         
         public string getAnnee() {
             // Reads characters 6 to 9, so "07/03/2021" gives "2021"; the date must be at least ten
             // characters long.
-            string annee = new global::java.lang.StringBuilder().append("").append(global::java.lang.String.instancehelper_charAt(date_, 6)).append(global::java.lang.String.instancehelper_charAt(date_, 7)).append(global::java.lang.String.instancehelper_charAt(date_, 8)).append(global::java.lang.String.instancehelper_charAt(date_, 9)).toString();
-            return annee;
+            return new global::java.lang.StringBuilder().append("").append(global::java.lang.String.instancehelper_charAt(date_, 6)).append(global::java.lang.String.instancehelper_charAt(date_, 7)).append(global::java.lang.String.instancehelper_charAt(date_, 8)).append(global::java.lang.String.instancehelper_charAt(date_, 9)).toString();
         }
         
         public string getJour() {
             // Reads characters 0 and 1, so "07/03/2021" gives "07".
-            string jour = new global::java.lang.StringBuilder().append("").append(global::java.lang.String.instancehelper_charAt(date_, 0)).append(global::java.lang.String.instancehelper_charAt(date_, 1)).toString();
-            return jour;
+            return new global::java.lang.StringBuilder().append("").append(global::java.lang.String.instancehelper_charAt(date_, 0)).append(global::java.lang.String.instancehelper_charAt(date_, 1)).toString();
         }
         
         /// <summary>

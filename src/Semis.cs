@@ -72,23 +72,20 @@ internal sealed class Semis : global::java.lang.Object, global::java.lang.Compar
 	// A date shorter than 5 characters throws an index exception.
 	public global::System.String getMois()
 	{
-		global::System.String result = new global::java.lang.StringBuilder().append("").append(this.date_[3]).append(this.date_[4]).toString();
-		return result;
+		return new global::java.lang.StringBuilder().append("").append(this.date_[3]).append(this.date_[4]).toString();
 	}
 	
 	// Year from positions 6-9, e.g. "07/03/2021" gives "2021"; needs a date at least 10 characters
 	// long.
 	public global::System.String getAnnee()
 	{
-		global::System.String result = new global::java.lang.StringBuilder().append("").append(this.date_[6]).append(this.date_[7]).append(this.date_[8]).append(this.date_[9]).toString();
-		return result;
+		return new global::java.lang.StringBuilder().append("").append(this.date_[6]).append(this.date_[7]).append(this.date_[8]).append(this.date_[9]).toString();
 	}
 	
 	// Day from positions 0-1, e.g. "07/03/2021" gives "07".
 	public global::System.String getJour()
 	{
-		global::System.String result = new global::java.lang.StringBuilder().append("").append(this.date_[0]).append(this.date_[1]).toString();
-		return result;
+		return new global::java.lang.StringBuilder().append("").append(this.date_[0]).append(this.date_[1]).toString();
 	}
 	
 	// Compares by calendar date, earlier first. The date parser is tried first; if it throws any
@@ -100,8 +97,7 @@ internal sealed class Semis : global::java.lang.Object, global::java.lang.Compar
 			// A new formatter is built per call because SimpleDateFormat is not thread-safe to
 			// share.
 			global::java.text.SimpleDateFormat format = new global::java.text.SimpleDateFormat("dd/MM/yyyy");
-			global::System.Int32 result = format.parse(this.date_).compareTo(format.parse(autre.date_));
-			return result;
+			return format.parse(this.date_).compareTo(format.parse(autre.date_));
 		}
 		catch (global::System.Exception ex)
 		{

@@ -313,7 +313,6 @@ using javax.swing;
 			string text = new java.lang.StringBuilder().append(ApplicationData.path_).append("data").append(java.io.File.separator).append("fiche").append(java.io.File.separator).append(nomFiche).toString();
 			Fiche fiche = new Fiche(text);
 			WORDExporter.imageCourante_ = numeroImage;
-			string result;
 			text = new java.lang.StringBuilder().append(ApplicationData.path_).append("tmp").toString();
 			java.io.File file = new java.io.File(text);
 			if (!file.exists())
@@ -326,14 +325,12 @@ using javax.swing;
 			try
 			{
 				WORDExporter.affichage(fiche, text);
-				result = new java.lang.StringBuilder().append("fiche").append(fiche.getNumero()).append(".doc").toString();
-				return result;
+				return new java.lang.StringBuilder().append("fiche").append(fiche.getNumero()).append(".doc").toString();
 			}
 			catch (System.Exception ex) when (ikvm.runtime.Util.mapException(ex) is java.lang.Exception)
 			{
 			}
-			result = null;
-			return result;
+			return null;
 		}
 		
 		public static java.awt.Color getCouleur(string codeCouleur)

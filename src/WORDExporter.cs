@@ -14,8 +14,6 @@ internal sealed partial class WORDExporter : java.lang.Object
 
     private static string[] FONTLIST;
 
-    private const long serialVersionUID = 1L;
-
     /// <summary>
     /// Only stores the image number in a static field, so it is shared by all instances, then hands
     /// the output path to setDocument.

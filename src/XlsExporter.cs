@@ -14,8 +14,6 @@ internal sealed class XlsExporter : Object
 
     private double prixTotal_;
 
-    private const long serialVersionUID = 1L;
-
     /// <summary>
     /// destination is the output file path; choix picks the sort order, 0 for by name and any other
     /// value for by number.
@@ -320,10 +318,9 @@ internal sealed class XlsExporter : Object
         double result = 0.0;
         if (!prix.Equals(""))
         {
-            String sansSymbole = prix.Replace("€", "");
             // Text still left after stripping, such as another currency sign, makes parseDouble
             // throw.
-            result = java.lang.Double.parseDouble(sansSymbole);
+            result = java.lang.Double.parseDouble(prix);
         }
         return result;
     }

@@ -8,8 +8,6 @@ internal sealed class XlsImporter : Object
 {
     private String source_;
 
-    private const long serialVersionUID = 1L;
-
     public XlsImporter(String source)
     {
         this.source_ = source;
