@@ -15,14 +15,7 @@ internal sealed class JDOMClient : java.lang.Object
 		if (file.exists())
 		{
 			org.jdom.input.SAXBuilder saxbuilder = new org.jdom.input.SAXBuilder();
-			try
-			{
-				document = saxbuilder.build(file);
-			}
-			catch (System.Exception)
-			{
-				throw;
-			}
+			document = saxbuilder.build(file);
 			racine = document.getRootElement();
 			// These elements have no fallback, unlike the mail and excel ones below. Only a file
 			// that has them all yields a Settings.
@@ -237,14 +230,7 @@ internal sealed class JDOMClient : java.lang.Object
 		if (new java.io.File(new java.lang.StringBuilder().append(ApplicationData.path_).append("data").append(java.io.File.separator).append("quarantaine").append(java.io.File.separator).append("index.xml").toString()).exists())
 		{
 			org.jdom.input.SAXBuilder saxbuilder = new org.jdom.input.SAXBuilder();
-			try
-			{
-				document = saxbuilder.build(new java.io.File(new java.lang.StringBuilder().append(ApplicationData.path_).append("data").append(java.io.File.separator).append("quarantaine").append(java.io.File.separator).append("index.xml").toString()));
-			}
-			catch (System.Exception)
-			{
-				throw;
-			}
+			document = saxbuilder.build(new java.io.File(new java.lang.StringBuilder().append(ApplicationData.path_).append("data").append(java.io.File.separator).append("quarantaine").append(java.io.File.separator).append("index.xml").toString()));
 			org.jdom.Element element = document.getRootElement();
 			java.util.List children = element.getChildren("plante");
 			java.util.Iterator iterator = children.iterator();
@@ -353,14 +339,7 @@ internal sealed class JDOMClient : java.lang.Object
 		if (new java.io.File(new java.lang.StringBuilder().append(ApplicationData.path_).append("data").append(java.io.File.separator).append("semis").append(java.io.File.separator).append("index.xml").toString()).exists())
 		{
 			org.jdom.input.SAXBuilder saxbuilder = new org.jdom.input.SAXBuilder();
-			try
-			{
-				document = saxbuilder.build(new java.io.File(new java.lang.StringBuilder().append(ApplicationData.path_).append("data").append(java.io.File.separator).append("semis").append(java.io.File.separator).append("index.xml").toString()));
-			}
-			catch (System.Exception)
-			{
-				throw;
-			}
+			document = saxbuilder.build(new java.io.File(new java.lang.StringBuilder().append(ApplicationData.path_).append("data").append(java.io.File.separator).append("semis").append(java.io.File.separator).append("index.xml").toString()));
 			org.jdom.Element element = document.getRootElement();
 			java.util.List children = element.getChildren("semis");
 			java.util.Iterator iterator = children.iterator();
@@ -462,14 +441,7 @@ internal sealed class JDOMClient : java.lang.Object
 	public string[] getPhotosFiche(string file)
 	{
 		org.jdom.input.SAXBuilder saxbuilder = new org.jdom.input.SAXBuilder();
-		try
-		{
-			document = saxbuilder.build(new java.io.File(new java.lang.StringBuilder().append(ApplicationData.path_).append("data").append(java.io.File.separator).append("fiche").append(java.io.File.separator).append(file).toString()));
-		}
-		catch (System.Exception)
-		{
-			throw;
-		}
+		document = saxbuilder.build(new java.io.File(new java.lang.StringBuilder().append(ApplicationData.path_).append("data").append(java.io.File.separator).append("fiche").append(java.io.File.separator).append(file).toString()));
 		org.jdom.Element element = document.getRootElement();
 		// Each sheet must contain a photos element. The photo url values are returned in document
 		// order.

@@ -247,14 +247,7 @@ using System;
 		/// </summary>
 		private void setDocument(string fichier)
 		{
-			try
-			{
-				affichage(maFiche_, fichier);
-			}
-			catch (Exception)
-			{
-				throw;
-			}
+			affichage(maFiche_, fichier);
 		}
 
 		/// <summary>
