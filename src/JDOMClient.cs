@@ -19,81 +19,81 @@ internal sealed class JDOMClient : java.lang.Object
 			racine = document.getRootElement();
 			// These elements have no fallback, unlike the mail and excel ones below. Only a file
 			// that has them all yields a Settings.
-			string text = racine.getChild("langue").getText();
-			string attributeValue = racine.getChild("connexion").getAttributeValue("adresse");
-			string attributeValue2 = racine.getChild("connexion").getAttributeValue("port");
-			string text2 = racine.getChild("mail").getChild("smtp").getText();
-			string text3 = racine.getChild("mail").getChild("email").getText();
-			string text4;
+			string langue = racine.getChild("langue").getText();
+			string adresse = racine.getChild("connexion").getAttributeValue("adresse");
+			string port = racine.getChild("connexion").getAttributeValue("port");
+			string smtp = racine.getChild("mail").getChild("smtp").getText();
+			string email = racine.getChild("mail").getChild("email").getText();
+			string user;
 			try
 			{
 				// An absent mail user gives an empty string. A missing type gives "none" and a
 				// missing port gives "25", each on its own.
-				text4 = racine.getChild("mail").getChild("user").getText();
+				user = racine.getChild("mail").getChild("user").getText();
 			}
 			catch (System.Exception)
 			{
-				text4 = "";
+				user = "";
 			}
-			string text5;
+			string typeConnexion;
 			try
 			{
-				text5 = racine.getChild("mail").getChild("type").getText();
+				typeConnexion = racine.getChild("mail").getChild("type").getText();
 			}
 			catch (System.Exception)
 			{
-				text5 = "none";
+				typeConnexion = "none";
 			}
-			string text6;
+			string mailPort;
 			try
 			{
-				text6 = racine.getChild("mail").getChild("port").getText();
+				mailPort = racine.getChild("mail").getChild("port").getText();
 			}
 			catch (System.Exception)
 			{
-				text6 = "25";
+				mailPort = "25";
 			}
-			string text7;
-			string text8;
-			string text9;
-			string text10;
-			string text11;
-			string text12;
-			string text13;
-			string text14;
-			string text15;
+			string inclureEvts;
+			string type;
+			string habitat;
+			string origine;
+			string hygrometrie;
+			string climat;
+			string luminosite;
+			string arrosage;
+			string methodeCulture;
 			// This block is all or nothing. If evenements or any one of the eight excel children
 			// is missing, all nine values fall back to "n", including those that were present.
 			try
 			{
-				text7 = racine.getChild("evenements").getText();
-				text8 = racine.getChild("excel").getChild("type").getText();
-				text9 = racine.getChild("excel").getChild("habitat").getText();
-				text10 = racine.getChild("excel").getChild("origine").getText();
-				text11 = racine.getChild("excel").getChild("hygrometrie").getText();
-				text12 = racine.getChild("excel").getChild("climat").getText();
-				text13 = racine.getChild("excel").getChild("luminosite").getText();
-				text14 = racine.getChild("excel").getChild("arrosage").getText();
-				text15 = racine.getChild("excel").getChild("methodeCulture").getText();
+				inclureEvts = racine.getChild("evenements").getText();
+				type = racine.getChild("excel").getChild("type").getText();
+				habitat = racine.getChild("excel").getChild("habitat").getText();
+				origine = racine.getChild("excel").getChild("origine").getText();
+				hygrometrie = racine.getChild("excel").getChild("hygrometrie").getText();
+				climat = racine.getChild("excel").getChild("climat").getText();
+				luminosite = racine.getChild("excel").getChild("luminosite").getText();
+				arrosage = racine.getChild("excel").getChild("arrosage").getText();
+				methodeCulture = racine.getChild("excel").getChild("methodeCulture").getText();
 			}
 			catch (System.Exception)
 			{
-				text7 = "n";
-				text8 = "n";
-				text9 = "n";
-				text10 = "n";
-				text11 = "n";
-				text12 = "n";
-				text13 = "n";
-				text14 = "n";
-				text15 = "n";
+				inclureEvts = "n";
+				type = "n";
+				habitat = "n";
+				origine = "n";
+				hygrometrie = "n";
+				climat = "n";
+				luminosite = "n";
+				arrosage = "n";
+				methodeCulture = "n";
 			}
-			string text16 = racine.getChild("fond").getText();
-			string text17 = racine.getChild("affichage").getText();
-			string text18 = racine.getChild("monnaie").getText();
-			string attributeValue3 = racine.getChild("gravure").getAttributeValue("type");
-			string text19 = racine.getChild("gravure").getText();
-			settings = new Settings(text, attributeValue, attributeValue2, text2, text3, text4, text5, text6, text16, text17, text18, attributeValue3, text19, text7, text8, text9, text10, text11, text12, text13, text14, text15);
+			string urlImage = racine.getChild("fond").getText();
+			string affichage = racine.getChild("affichage").getText();
+			string monnaie = racine.getChild("monnaie").getText();
+			string neroType = racine.getChild("gravure").getAttributeValue("type");
+			string neroPath = racine.getChild("gravure").getText();
+			settings = new Settings(langue, adresse, port, smtp, email, user, typeConnexion, mailPort, urlImage, affichage, monnaie, neroType, neroPath, inclureEvts, type, habitat, origine, hygrometrie, climat, luminosite, arrosage, methodeCulture);
 		}
 		return settings;
 	}
