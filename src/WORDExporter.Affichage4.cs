@@ -24,7 +24,7 @@ internal sealed partial class WORDExporter
             document.open();
 
             com.lowagie.text.Table table;
-            com.lowagie.text.rtf.style.RtfFont rtfFontBoldUnderline = new com.lowagie.text.rtf.style.RtfFont(@"Times New Roman", 18f, com.lowagie.text.Font.BOLDITALIC, new java.awt.Color(0x31, 0x62, 0xA6));
+            com.lowagie.text.rtf.style.RtfFont rtfFontBold = new com.lowagie.text.rtf.style.RtfFont(@"Times New Roman", 18f, com.lowagie.text.Font.BOLDITALIC, new java.awt.Color(0x31, 0x62, 0xA6));
             // The record's cells must fill exactly three columns per row. Row one holds the name,
             // arrival and number cells. Row two holds the photo cell plus the characteristics cell
             // spanning two columns.
@@ -44,7 +44,7 @@ internal sealed partial class WORDExporter
 
             com.lowagie.text.Phrase nomPlantePhrase = new com.lowagie.text.Phrase("");
 
-            nomPlantePhrase.add(new com.lowagie.text.Phrase(fiche.getGenreUpperCase() + " ", rtfFontBoldUnderline));
+            nomPlantePhrase.add(new com.lowagie.text.Phrase(fiche.getGenreUpperCase() + " ", rtfFontBold));
 
             nomPlantePhrase.add(WORDExporter.formaliserGrex(fiche.getEspece()));
 
@@ -61,12 +61,12 @@ internal sealed partial class WORDExporter
 
             // From here the variable holds the 11 pt label font. Every later label, including the
             // event dates, uses this font, not the 18 pt heading font.
-            rtfFontBoldUnderline = new com.lowagie.text.rtf.style.RtfFont(@"Times New Roman", 11f, com.lowagie.text.Font.BOLD, java.awt.Color.black);
+            rtfFontBold = new com.lowagie.text.rtf.style.RtfFont(@"Times New Roman", 11f, com.lowagie.text.Font.BOLD, java.awt.Color.black);
             com.lowagie.text.rtf.style.RtfFont rtfFontPlain = new com.lowagie.text.rtf.style.RtfFont(@"Times New Roman", 11f, com.lowagie.text.Font.NORMAL, java.awt.Color.black);
 
             com.lowagie.text.Phrase departPhrase = new com.lowagie.text.Phrase("");
 
-            departPhrase.add(new com.lowagie.text.Phrase("Arrivée: ", rtfFontBoldUnderline));
+            departPhrase.add(new com.lowagie.text.Phrase("Arrivée: ", rtfFontBold));
 
             departPhrase.add(new com.lowagie.text.Phrase(fiche.getArrivee(), rtfFontPlain));
 
@@ -81,21 +81,21 @@ internal sealed partial class WORDExporter
             table.addCell(departCell);
 
 
-            com.lowagie.text.Phrase telephonePhrase = new com.lowagie.text.Phrase("");
+            com.lowagie.text.Phrase numeroPhrase = new com.lowagie.text.Phrase("");
 
-            telephonePhrase.add(new com.lowagie.text.Phrase("Numéro: ", rtfFontBoldUnderline));
+            numeroPhrase.add(new com.lowagie.text.Phrase("Numéro: ", rtfFontBold));
 
-            telephonePhrase.add(new com.lowagie.text.Phrase(fiche.getNumero(), rtfFontPlain));
+            numeroPhrase.add(new com.lowagie.text.Phrase(fiche.getNumero(), rtfFontPlain));
 
-            com.lowagie.text.Cell telephoneCell = new com.lowagie.text.Cell(new com.lowagie.text.Paragraph(telephonePhrase));
+            com.lowagie.text.Cell numeroCell = new com.lowagie.text.Cell(new com.lowagie.text.Paragraph(numeroPhrase));
 
-            telephoneCell.setBorderWidth(0);
+            numeroCell.setBorderWidth(0);
 
-            telephoneCell.setVerticalAlignment(5);
+            numeroCell.setVerticalAlignment(5);
 
-            telephoneCell.setHorizontalAlignment(1);
+            numeroCell.setHorizontalAlignment(1);
 
-            table.addCell(telephoneCell);
+            table.addCell(numeroCell);
 
 
             com.lowagie.text.Phrase photoPhrase = new com.lowagie.text.Phrase("");
@@ -159,7 +159,7 @@ internal sealed partial class WORDExporter
             }
 
 
-            photoPhrase.add(new com.lowagie.text.Phrase("Mémo: \n", rtfFontBoldUnderline));
+            photoPhrase.add(new com.lowagie.text.Phrase("Mémo: \n", rtfFontBold));
 
             // The memo text and its blank lines are added only when the memo is non-empty. The
             // "Mémo:" label is always added.
@@ -183,11 +183,11 @@ internal sealed partial class WORDExporter
 
             com.lowagie.text.Phrase caracteristiquesPhrase = new com.lowagie.text.Phrase("");
 
-            caracteristiquesPhrase.add(new com.lowagie.text.Phrase("Fournisseur: ", rtfFontBoldUnderline));
+            caracteristiquesPhrase.add(new com.lowagie.text.Phrase("Fournisseur: ", rtfFontBold));
 
             caracteristiquesPhrase.add(new com.lowagie.text.Phrase(fiche.getNomVendeur() + "\n", rtfFontPlain));
 
-            caracteristiquesPhrase.add(new com.lowagie.text.Phrase("Valeur initiale: ", rtfFontBoldUnderline));
+            caracteristiquesPhrase.add(new com.lowagie.text.Phrase("Valeur initiale: ", rtfFontBold));
 
             caracteristiquesPhrase.add(new com.lowagie.text.Phrase(fiche.getPrix(), rtfFontPlain));
 
@@ -206,7 +206,7 @@ internal sealed partial class WORDExporter
             }
 
 
-            caracteristiquesPhrase.add(new com.lowagie.text.Phrase("Origine: ", rtfFontBoldUnderline));
+            caracteristiquesPhrase.add(new com.lowagie.text.Phrase("Origine: ", rtfFontBold));
 
             caracteristiquesPhrase.add(new com.lowagie.text.Phrase(fiche.getOrigine() + "\n", rtfFontPlain));
 
@@ -215,12 +215,12 @@ internal sealed partial class WORDExporter
             if (System.String.Equals(fiche.getType(), "botanique"))
             {
 
-                caracteristiquesPhrase.add(new com.lowagie.text.Phrase("Botanique", rtfFontBoldUnderline));
+                caracteristiquesPhrase.add(new com.lowagie.text.Phrase("Botanique", rtfFontBold));
             }
             else
             {
 
-                caracteristiquesPhrase.add(new com.lowagie.text.Phrase("Hybride", rtfFontBoldUnderline));
+                caracteristiquesPhrase.add(new com.lowagie.text.Phrase("Hybride", rtfFontBold));
             }
 
             // Any non-empty perfume value, whatever its content, appends " parfumé" to the type
@@ -228,12 +228,12 @@ internal sealed partial class WORDExporter
             if (!System.String.Equals(fiche.getParfum(), ""))
             {
 
-                caracteristiquesPhrase.add(new com.lowagie.text.Phrase(" parfumé\n", rtfFontBoldUnderline));
+                caracteristiquesPhrase.add(new com.lowagie.text.Phrase(" parfumé\n", rtfFontBold));
             }
             else
             {
 
-                caracteristiquesPhrase.add(new com.lowagie.text.Phrase("\n", rtfFontBoldUnderline));
+                caracteristiquesPhrase.add(new com.lowagie.text.Phrase("\n", rtfFontBold));
             }
 
             // Any non-empty rest value adds the rest-period line. An empty value omits the line
@@ -241,27 +241,27 @@ internal sealed partial class WORDExporter
             if (!System.String.Equals(fiche.getRepos(), ""))
             {
 
-                caracteristiquesPhrase.add(new com.lowagie.text.Phrase("Période de repos nécessaire\n", rtfFontBoldUnderline));
+                caracteristiquesPhrase.add(new com.lowagie.text.Phrase("Période de repos nécessaire\n", rtfFontBold));
             }
 
 
-            caracteristiquesPhrase.add(new com.lowagie.text.Phrase("Climat: ", rtfFontBoldUnderline));
+            caracteristiquesPhrase.add(new com.lowagie.text.Phrase("Climat: ", rtfFontBold));
 
             caracteristiquesPhrase.add(new com.lowagie.text.Phrase(fiche.getClimat() + "\n", rtfFontPlain));
 
-            caracteristiquesPhrase.add(new com.lowagie.text.Phrase("Hygrométrie: ", rtfFontBoldUnderline));
+            caracteristiquesPhrase.add(new com.lowagie.text.Phrase("Hygrométrie: ", rtfFontBold));
 
             caracteristiquesPhrase.add(new com.lowagie.text.Phrase(fiche.getHygrometrie() + "\n", rtfFontPlain));
 
-            caracteristiquesPhrase.add(new com.lowagie.text.Phrase("Habitat: ", rtfFontBoldUnderline));
+            caracteristiquesPhrase.add(new com.lowagie.text.Phrase("Habitat: ", rtfFontBold));
 
             caracteristiquesPhrase.add(new com.lowagie.text.Phrase(fiche.getHabitat() + "\n", rtfFontPlain));
 
-            caracteristiquesPhrase.add(new com.lowagie.text.Phrase("Luminosité: ", rtfFontBoldUnderline));
+            caracteristiquesPhrase.add(new com.lowagie.text.Phrase("Luminosité: ", rtfFontBold));
 
             caracteristiquesPhrase.add(new com.lowagie.text.Phrase(fiche.getLuminosite() + "\n", rtfFontPlain));
 
-            caracteristiquesPhrase.add(new com.lowagie.text.Phrase("Arrosage: ", rtfFontBoldUnderline));
+            caracteristiquesPhrase.add(new com.lowagie.text.Phrase("Arrosage: ", rtfFontBold));
 
             caracteristiquesPhrase.add(new com.lowagie.text.Phrase(fiche.getArrosage() + "\n", rtfFontPlain));
 
@@ -273,15 +273,15 @@ internal sealed partial class WORDExporter
 
             etat = etat.Replace("divise", "divisée");
 
-            caracteristiquesPhrase.add(new com.lowagie.text.Phrase("Etat: ", rtfFontBoldUnderline));
+            caracteristiquesPhrase.add(new com.lowagie.text.Phrase("Etat: ", rtfFontBold));
 
             caracteristiquesPhrase.add(new com.lowagie.text.Phrase(etat + "\n", rtfFontPlain));
 
-            caracteristiquesPhrase.add(new com.lowagie.text.Phrase("Méthode de culture: ", rtfFontBoldUnderline));
+            caracteristiquesPhrase.add(new com.lowagie.text.Phrase("Méthode de culture: ", rtfFontBold));
 
             caracteristiquesPhrase.add(new com.lowagie.text.Phrase(fiche.getSubstrat() + "\n", rtfFontPlain));
 
-            caracteristiquesPhrase.add(new com.lowagie.text.Phrase("Note de culture: \n", rtfFontBoldUnderline));
+            caracteristiquesPhrase.add(new com.lowagie.text.Phrase("Note de culture: \n", rtfFontBold));
 
             // Unlike the plant memo, the culture note is always written, even when empty.
             WORDExporter.setMemo(fiche.getMemoCulture() + "\n");
@@ -318,9 +318,9 @@ internal sealed partial class WORDExporter
                 {
 
                     // The blank lines separate the events table from the record table.
-                    com.lowagie.text.Phrase cacaPhrase = new com.lowagie.text.Phrase("\n\n\n");
+                    com.lowagie.text.Phrase espacePhrase = new com.lowagie.text.Phrase("\n\n\n");
 
-                    document.add(cacaPhrase);
+                    document.add(espacePhrase);
 
 
                     table = new com.lowagie.text.Table(2);
@@ -345,7 +345,7 @@ internal sealed partial class WORDExporter
 
                         com.lowagie.text.Phrase evenementsPhrase = new com.lowagie.text.Phrase("");
 
-                        evenementsPhrase.add(new com.lowagie.text.Phrase("Évènements du " + evenementsFiche[e].getDate() + ":\n", rtfFontBoldUnderline));
+                        evenementsPhrase.add(new com.lowagie.text.Phrase("Évènements du " + evenementsFiche[e].getDate() + ":\n", rtfFontBold));
 
                         evenementsPhrase.add(new com.lowagie.text.Phrase(evenementsFiche[e].getText(), rtfFontPlain));
 
