@@ -125,16 +125,16 @@ internal sealed partial class WORDExporter
                     if (width > height)
                     {
 
-                        // The quotient is computed in double and then truncated by the cast. For
-                        // example, 479*320/640 = 239.5 gives 239.
-                        height = (System.Int32)(/*Integer division*/(System.Double.Parse((height * 320).ToString(), System.Globalization.CultureInfo.InvariantCulture) / (System.Double.Parse(width.ToString(), System.Globalization.CultureInfo.InvariantCulture))));
+                        // Integer division truncates the quotient. For example, 479*320/640 =
+                        // 239.5 gives 239.
+                        height = height * 320 / width;
                         width = 320;
 
                     }
                     else if (width < height)
                     {
 
-                        width = (System.Int32)(/*Integer division*/(System.Double.Parse((width * 320).ToString(), System.Globalization.CultureInfo.InvariantCulture) / (System.Double.Parse(height.ToString(), System.Globalization.CultureInfo.InvariantCulture))));
+                        width = width * 320 / height;
                         height = 320;
 
                     }

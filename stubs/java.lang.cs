@@ -104,10 +104,10 @@ namespace java.lang
     public static class Integer
     {
         /// <summary>
-        /// Accepts an optional sign and digits of the radix only: spaces, empty text and
+        /// Accepts an optional sign and decimal digits only: spaces, empty text and
         /// overflow are rejected, as in Java.
         /// </summary>
-        public static int parseInt(string text, int radix = 10)
+        public static int parseInt(string text)
         {
             if (text == null || text.Length == 0 || text == "-" || text == "+")
             {
@@ -117,10 +117,10 @@ namespace java.lang
             long value = 0;
             for (int i = text[0] == '-' || text[0] == '+' ? 1 : 0; i < text.Length; i++)
             {
-                char c = char.ToLowerInvariant(text[i]);
-                int digit = c >= '0' && c <= '9' ? c - '0' : c >= 'a' && c <= 'z' ? c - 'a' + 10 : radix;
-                value = value * radix + digit;
-                if (digit >= radix || value > int.MaxValue + 1L)
+                char c = text[i];
+                int digit = c >= '0' && c <= '9' ? c - '0' : 10;
+                value = value * 10 + digit;
+                if (digit >= 10 || value > int.MaxValue + 1L)
                 {
                     throw new Exception("For input string: \"" + text + "\"");
                 }
@@ -136,15 +136,6 @@ namespace java.lang
 
     public sealed class Double
     {
-        private readonly double value;
-
-        public Double(double value)
-        {
-            this.value = value;
-        }
-
-        public int intValue() => (int)value;
-
         public static double parseDouble(string text)
         {
             double result;
