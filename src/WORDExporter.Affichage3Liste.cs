@@ -58,37 +58,37 @@ using javax.swing;
                         // gets none.
                         string text = ApplicationData.path_ + "data" + File.separator + "galerie" + File.separator + photos[WORDExporter.imageCourante_].getUrl();
                         ImageIcon imageIcon = new ImageIcon(Toolkit.getDefaultToolkit().getImage(text));
-                        int num = imageIcon.getIconWidth();
-                        int num2 = imageIcon.getIconHeight();
+                        int largeur = imageIcon.getIconWidth();
+                        int hauteur = imageIcon.getIconHeight();
                         // Scaling only happens when the width or the height exceeds 320. A narrow
                         // image such as 300x900 becomes 106x320.
-                        if (num > 320 || num2 > 320)
+                        if (largeur > 320 || hauteur > 320)
                         {
-                            if (num > num2)
+                            if (largeur > hauteur)
                             {
                                 // Integer division truncates the height. For example, 1000x600
                                 // becomes 600*320/1000 = 192, which gives 320x192.
-                                num2 = num2 * 320 / num;
-                                num = 320;
+                                hauteur = hauteur * 320 / largeur;
+                                largeur = 320;
                             }
-                            else if (num < num2)
+                            else if (largeur < hauteur)
                             {
-                                num = num * 320 / num2;
-                                num2 = 320;
+                                largeur = largeur * 320 / hauteur;
+                                hauteur = 320;
                             }
                             else
                             {
                                 // A square image wider than 320 is scaled to 320x320.
-                                num2 = 320;
-                                num = 320;
+                                hauteur = 320;
+                                largeur = 320;
                             }
                         }
 
                         File file = new File(text);
                         com.lowagie.text.Image image = com.lowagie.text.Image.getInstance(file.getAbsolutePath());
                         // scaleToFit keeps the aspect ratio inside the computed box, so the photo
-                        // never exceeds num x num2 points.
-                        image.scaleToFit(num, num2);
+                        // never exceeds largeur x hauteur points.
+                        image.scaleToFit(largeur, hauteur);
                         phrase.add(new com.lowagie.text.Chunk(image, 0F, 0F));
                         // Two blank lines in the bold font separate the photo from the notes row.
                         phrase.add(new Phrase("\n\n", rtfFont));
