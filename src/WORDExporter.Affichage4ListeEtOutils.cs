@@ -92,29 +92,29 @@ using javax.swing;
 						// every record in the loop. A record with fewer photos is shown without one.
 						string text = new java.lang.StringBuilder().append(ApplicationData.path_).append("data").append(java.io.File.separator).append("galerie").append(java.io.File.separator).append(array[imageCourante_].getUrl()).toString();
 						ImageIcon imageIcon = new ImageIcon(java.awt.Toolkit.getDefaultToolkit().getImage(text));
-						int num2 = imageIcon.getIconWidth();
-						int num3 = imageIcon.getIconHeight();
+						int largeur = imageIcon.getIconWidth();
+						int hauteur = imageIcon.getIconHeight();
 						// Only images wider or taller than 320 are shrunk, keeping the aspect ratio
 						// with integer division. For example 640x480 becomes 320x240 and 400x800
 						// becomes 160x320.
-						if (num2 > 320 || num3 > 320)
+						if (largeur > 320 || hauteur > 320)
 						{
-							if (num2 > num3)
+							if (largeur > hauteur)
 							{
-								num3 = num3 * 320 / num2;
-								num2 = 320;
+								hauteur = hauteur * 320 / largeur;
+								largeur = 320;
 							}
 							else
 							{
-								if (num2 < num3)
+								if (largeur < hauteur)
 								{
-									num2 = num2 * 320 / num3;
-									num3 = 320;
+									largeur = largeur * 320 / hauteur;
+									hauteur = 320;
 								}
 								else
 								{
-									num3 = 320;
-									num2 = 320;
+									hauteur = 320;
+									largeur = 320;
 								}
 							}
 						}
@@ -122,7 +122,7 @@ using javax.swing;
 						Image instance = Image.getInstance(file.getAbsolutePath());
 						// scaleToFit only shrinks within the computed box, so the photo keeps its
 						// proportions even after the rounding above.
-						instance.scaleToFit(num2, num3);
+						instance.scaleToFit(largeur, hauteur);
 						phrase.add(new Chunk(instance, 0f, 0f));
 					}
 					phrase.add(new Phrase("Mémo: \n", rtfFont));
