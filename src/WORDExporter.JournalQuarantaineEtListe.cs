@@ -53,9 +53,7 @@ internal sealed partial class WORDExporter : global::java.lang.Object
                             {
                                 titreAjoute = 1;
                                 this.maFiche_ = new Fiche(Int32.Parse(listeQuarantaine[i].getNumeroPlante()));
-                                // Style 3 is bold plus italic in iText, so the genus stands out
-                                // from the bold title text. The colour components are parsed from
-                                // hexadecimal strings.
+                                // Bold italic, so the genus stands out from the bold title text.
                                 var fontGenre = new global::com.lowagie.text.rtf.style.RtfFont("Times New Roman", 18f, global::com.lowagie.text.Font.BOLDITALIC, new global::java.awt.Color(0x31, 0x62, 0xA6));
                                 var fontTitre = new global::com.lowagie.text.rtf.style.RtfFont("Times New Roman", 18f, global::com.lowagie.text.Font.BOLD, new global::java.awt.Color(0x31, 0x62, 0xA6));
                                 global::com.lowagie.text.Phrase titre = new global::com.lowagie.text.Phrase("");
